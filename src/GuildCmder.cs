@@ -1,0 +1,101 @@
+using UnityEngine;
+
+/// <summary>
+/// GuildCmder
+/// </summary>
+class GuildCmder
+{
+    /// <summary>
+    /// 创建工会回调接口
+    /// </summary>
+    internal void createGuild(int status, GuildWrap wrap)
+    {
+        // Only status 0 stores the guild. The log and the screen refresh run for every status.
+        if (status == 0)
+        {
+            App.Prop.Guild.SetMyGuild(wrap);
+            App.Prop.Player.GuildUID = wrap.uid;
+            App.Prop.Player.GuildStatus = true;
+            App.UI.ErrorMsg("创建工会成功");
+        }
+        Debug.Log("创建工会成功wrap.uid" + wrap.uid);
+
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null)
+        {
+            frame.Refresh();
+        }
+    }
+
+    /// <summary>
+    /// 得到工会列表
+    /// </summary>
+    internal void getGuildList(GuildWrap[] wraps, long[] applyGuildIDs)
+    {
+        App.Prop.Guild.SetGuildWraps(wraps, applyGuildIDs);
+        Debug.Log("getGuildList wraps.length=" + wraps.Length);
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null && frame.Actived)
+        {
+            frame.Refresh();
+        }
+    }
+
+    /// <summary>
+    /// 更新工会成员列表
+    /// </summary>
+    internal void updateGuildMember(GuildMemberWrap[] gmws)
+    {
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null)
+        {
+            frame.Refresh();
+        }
+    }
+
+    internal void updateGuild(GuildWrap[] warps)
+    {
+        // Only the first wrap is used. An empty array throws.
+        App.Prop.Guild.SetMyGuild(warps[0]);
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null && frame.Actived)
+        {
+            frame.Refresh();
+        }
+
+        GuildApplyFrame frame1 = App.UI.GetActivedFrame(FrameID.GUILD_APPLY_FRAME) as GuildApplyFrame;
+        if (frame1 != null && frame1.Actived)
+        {
+            frame1.Refresh();
+        }
+
+
+        GuildMemberManageFrame frame2 = App.UI.GetActivedFrame(FrameID.GUILD_MEMBER_MANAGE_FRAME) as GuildMemberManageFrame;
+        if (frame2 != null && frame2.Actived)
+        {
+            frame2.Refresh();
+        }
+
+
+    }
+    //keywords查找工会
+    internal void findGuild(GuildWrap[] warps)
+    {
+       
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null)
+        {
+            frame.SetPage(GuildFrame.EGuildPages.eFindGuild);
+            // warps[0] is read directly, so an empty array throws. A null first entry clears the
+            // search result.
+            if (warps[0] != null) {
+                frame.SetFindGuild(warps[0]);
+            }
+            else
+            {
+                frame.SetFindGuild(null);
+            }
+            frame.Refresh();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Wire record for a stack of one item: a long uid followed by two ints.
+/// </summary>
+internal class ItemWrap : Wrapper {
+    public long uid;
+    public int itemID;
+    public int itemCount;
+    public ItemWrap() {
+    }
+    public override void Encode(Packet pack) {
+        pack.PutLong(uid);
+        pack.PutInt(itemID);
+        pack.PutInt(itemCount);
+    }
+    public override void Decode(Packet pack) {
+        uid = pack.GetLong();
+        itemID = pack.GetInt();
+        itemCount = pack.GetInt();
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// PlatCmder
+/// </summary>
+public class PlatCmder
+{
+	public PlatCmder()
+	{
+
+	}
+}
