@@ -71,6 +71,20 @@ public abstract class BaseFrame : IFrame
         _frameObj.SetActive(false);
     }
 
+    /// <summary>
+    /// Frees the frame's object (a frame calls it once closed); the next opening loads it afresh
+    /// and runs Init again.
+    /// </summary>
+    protected void Release()
+    {
+        DeInit();
+        if (_frameObj != null)
+        {
+            UnityFramework.Runtime.UFRuntime.Destroy(_frameObj);
+        }
+        _frameObj = null;
+    }
+
     public virtual void Init()
     {
         _inited = true;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The mailbox's back panel; its title label is found among its children.
+/// </summary>
+class backFrame : MonoBehaviour
+{
+}

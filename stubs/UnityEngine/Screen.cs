@@ -1,0 +1,16 @@
+// Stand-in for Unity's engine: UnityEngine.Screen, a fixed 960x640 screen.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width
+        {
+            get { return 960; }
+        }
+
+        public static int height
+        {
+            get { return 640; }
+        }
+    }
+}
