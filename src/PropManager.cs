@@ -387,14 +387,6 @@ public class PropManager
 
     // Teams
 
-    /// <summary>
-    /// The hero UIDs of a team in order; null for a team never set.
-    /// </summary>
-    internal long[] GetTeam(int teamID)
-    {
-        return _teams.ContainsKey(teamID) ? _teams[teamID] : null;
-    }
-
     internal void AddOrUpdateTeam(TeamWrap wrap)
     {
         long[] heroUIDs = new long[wrap.heros.Length];
@@ -450,14 +442,6 @@ public class PropManager
         return _shops.ContainsKey(type) && _shops[type].Opened;
     }
 
-    /// <summary>
-    /// The shop of that type; null until the server has sent it.
-    /// </summary>
-    internal ShopProp GetShop(ShopProp.ShopType type)
-    {
-        return _shops.ContainsKey(type) ? _shops[type] : null;
-    }
-
     internal void ShopStateUpdate(ShopWrap wrap)
     {
         ShopProp.ShopType type = (ShopProp.ShopType)wrap.shopID;
@@ -466,14 +450,6 @@ public class PropManager
             _shops[type] = new ShopProp();
         }
         _shops[type].Parse(wrap);
-    }
-
-    /// <summary>
-    /// The draw state of one treasure chest; null until the server has sent it.
-    /// </summary>
-    internal GachaStateProp GetGachaState(GachaStateProp.GachaType type)
-    {
-        return _gachas.ContainsKey(type) ? _gachas[type] : null;
     }
 
     internal void TreasureStateUpdate(GachaWrap wrap)

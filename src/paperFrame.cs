@@ -17,4 +17,10 @@ class paperFrame : MonoBehaviour
     public EmailPartAttachNGUI attachItemCrossNum;
     public UIGrid gridSmallNums;
     public EmailPartAttachNGUI attachItemSmallNum;
+
+    void Awake()
+    {
+        // The prefab sets 4 items per line; EmailFrame divides by it when sizing the attachments.
+        gridSmallNums.maxPerLine = 4;
+    }
 }

@@ -56,7 +56,7 @@ public class HostCommands
                 Show(rest);
                 break;
             case "click":
-                Click(path);
+                Click(rest);
                 break;
             case "press":
                 Send(path, "OnPress", ParsePress(argument));

@@ -10,7 +10,9 @@ public class UIGrid : MonoBehaviour
     public float cellWidth = 200f;
     public float cellHeight = 200f;
     public bool repositionNow = false;
-    public bool sorted = false;
+    // The game names its rows so that they sort (unread mail first, applied guilds first): its
+    // prefabs' grids are sorted, and so are the placeholders.
+    public bool sorted = true;
 
     void Update()
     {
