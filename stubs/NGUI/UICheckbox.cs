@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UICheckbox, a toggle (radio groups are not modelled).
+// Stand-in for NGUI: UICheckbox (radio groups are not modelled; a click checks, as on a radio tab).
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -27,12 +27,15 @@ public class UICheckbox : MonoBehaviour
         }
     }
 
-    /// <summary>A click on the checkbox's object flips it, while the checkbox is enabled.</summary>
+    /// <summary>
+    /// A click on the checkbox's object checks it, while the checkbox is enabled. A flip would undo
+    /// a click handler that has just checked it (the placeholder adds the checkbox after the listener).
+    /// </summary>
     public void OnClick()
     {
         if (enabled)
         {
-            isChecked = !isChecked;
+            isChecked = true;
         }
     }
 }
