@@ -9,7 +9,6 @@ internal class AccountProp
     private const string SoundKey = "SoundOpen";
 
     private long _uid;
-    private string _name = string.Empty;
     private bool _soundOpen;
 
     public AccountProp()
@@ -23,11 +22,6 @@ internal class AccountProp
         get { return _uid; }
     }
 
-    public string Name
-    {
-        get { return _name; }
-    }
-
     public bool SoundOpen
     {
         get { return _soundOpen; }
@@ -37,7 +31,6 @@ internal class AccountProp
     public void Parse(AccountWrap wrap)
     {
         _uid = wrap.uid;
-        _name = wrap.name;
     }
 
     /// <summary>

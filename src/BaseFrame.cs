@@ -19,7 +19,7 @@ public abstract class BaseFrame : IFrame
     /// <summary>Set by a frame to have RealRefresh run on the next LateUpdate.</summary>
     protected bool _needFresh;
 
-    /// <summary>Set while a full-screen frame hides the views behind it.</summary>
+    /// <summary>Set by full-screen frames; nothing in this part of the game reads it.</summary>
     protected bool _disableViewports;
 
     protected BaseFrame(FrameID id, string prefabName)
@@ -51,11 +51,6 @@ public abstract class BaseFrame : IFrame
     public bool Inited
     {
         get { return _inited; }
-    }
-
-    public bool DisableViewports
-    {
-        get { return _disableViewports; }
     }
 
     /// <summary>Creates the frame's object under the UI root, once.</summary>
@@ -107,7 +102,6 @@ public abstract class BaseFrame : IFrame
     public virtual void DeActive()
     {
         _actived = false;
-        _disableViewports = false;
         if (_frameObj != null)
         {
             _frameObj.SetActive(false);

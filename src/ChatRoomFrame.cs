@@ -197,21 +197,22 @@ internal class ChatRoomFrame : BaseFrame
 
 
     /// <summary>
-    /// Only wraps for the current channel are shown; the scroll still moves by the full array
-    /// length.
+    /// Only wraps for the current channel are shown, and the scroll moves by those alone.
     /// </summary>
     public void AddMessageWraps(MessageWrap[] messageWraps)
     {
+        int added = 0;
         foreach (MessageWrap messageWrap in messageWraps)
         {
             if (messageWrap.channelId == channelId)
             {
                 AddItems(messageWrap);
+                added++;
             }
         }
 
         Script.GridGrid.Reposition();
-        DragPanelMoveLine(messageWraps.Length);
+        DragPanelMoveLine(added);
     }
 
 

@@ -55,13 +55,13 @@ namespace Data
 
         private static Dictionary<int, T> ToDictionary<T>(List<T> rows, Func<T, int> key)
         {
-            Dictionary<int, T> dic = new Dictionary<int, T>();
+            Dictionary<int, T> rowsByKey = new Dictionary<int, T>();
             foreach (T row in rows)
             {
                 // A repeated ID keeps the later row, as an indexer assignment does.
-                dic[key(row)] = row;
+                rowsByKey[key(row)] = row;
             }
-            return dic;
+            return rowsByKey;
         }
     }
 }

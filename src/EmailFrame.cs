@@ -315,9 +315,9 @@ internal class EmailFrame : BaseFrame
             Script.paperFrame.gridSmallNums.repositionNow = true;
             if (nowMail.ItemIDs.Length > 0)
             {
-                // Adds one row per maxPerLine items plus one; an exact multiple gets an extra
-                // empty row (e.g. 4 items, 4 per line counts as 2 rows).
-                baseAttachHeight += Script.paperFrame.gridSmallNums.cellHeight * (nowMail.ItemIDs.Length / Script.paperFrame.gridSmallNums.maxPerLine + 1);
+                // One row per maxPerLine items, a part-filled last row included (e.g. 5 items, 4
+                // per line counts as 2 rows).
+                baseAttachHeight += Script.paperFrame.gridSmallNums.cellHeight * ((nowMail.ItemIDs.Length + Script.paperFrame.gridSmallNums.maxPerLine - 1) / Script.paperFrame.gridSmallNums.maxPerLine);
             }
 
 

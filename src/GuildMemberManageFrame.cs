@@ -128,8 +128,8 @@ internal class GuildMemberManageFrame : BaseFrame
     }
 
     /// <summary>
-    /// Re-renders the rows already built with the new sort type; it never reorders or rebuilds the
-    /// grid.
+    /// Re-renders the rows already built with the new sort type, then lays them out again in the
+    /// order of the sort keys their names now hold; the grid is not rebuilt.
     /// </summary>
     private void ChangeSort(ESortType type)
     {
@@ -138,5 +138,6 @@ internal class GuildMemberManageFrame : BaseFrame
         {
             GuildProp.UpdateMemberItem(_listItems[i], _memberWarps[i], _sortType);
         }
+        Script.gridList.Reposition();
     }
 }

@@ -186,9 +186,9 @@ internal class HeroProp : UnitProp
         {
             return 0;
         }
-        int idx = (int)prop;
-        double baseValue = idx < conf.baseProps.Length ? conf.baseProps[idx] : 0;
-        double growth = idx < conf.propGrowths.Length ? conf.propGrowths[idx] : 0;
+        int index = (int)prop;
+        double baseValue = index < conf.baseProps.Length ? conf.baseProps[index] : 0;
+        double growth = index < conf.propGrowths.Length ? conf.propGrowths[index] : 0;
         return (baseValue + growth * (Level - 1)) * (1 + 0.1 * _grade + 0.2 * _star);
     }
 
@@ -210,14 +210,14 @@ internal class HeroProp : UnitProp
 
     public static int GetColorIndex(int grade)
     {
-        int idx = 0;
+        int index = 0;
         for (int i = 0; i < GradeBandStarts.Length; i++)
         {
             if (grade >= GradeBandStarts[i])
             {
-                idx = i;
+                index = i;
             }
         }
-        return idx;
+        return index;
     }
 }

@@ -1,23 +1,7 @@
 /// <summary>
-/// A screen as the UI manager sees it.
+/// A screen as the UI manager hands it out (GetActivedFrame).
 /// </summary>
 public interface IFrame
 {
-    FrameID ID { get; }
-
-    bool Actived { get; }
-
-    void Init();
-
-    void DeInit();
-
-    void Active();
-
-    void DeActive();
-
     void Refresh();
-
-    void Update();
-
-    void LateUpdate();
 }

@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public static class Logger
 {
-    public static void LogMsg(string msg)
+    public static void LogMsg(string message)
     {
-        Debug.Log(msg);
+        Debug.Log(message);
     }
 
-    public static void LogError(string msg)
+    public static void LogError(string message)
     {
-        Debug.LogError(msg);
+        Debug.LogError(message);
     }
 }

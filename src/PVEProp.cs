@@ -14,11 +14,6 @@ internal class PVEProp
         _id = id;
     }
 
-    public int ID
-    {
-        get { return _id; }
-    }
-
     public PVEConfig Conf
     {
         get { return PVEConfig.dic.ContainsKey(_id) ? PVEConfig.dic[_id] : null; }

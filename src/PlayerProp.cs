@@ -5,14 +5,10 @@
 internal class PlayerProp
 {
     /// <summary>
-    /// The kinds of award, equal to the AwardTypes IDs.
+    /// The kinds of award, equal to the AwardTypes IDs; the code here names none of them.
     /// </summary>
     public enum AwardType
     {
-        exp = 1,
-        coin,
-        gold,
-        vigor
     }
 
     private long _uid;

@@ -353,7 +353,21 @@ public class PropManager
             wasClaimable = task.Claimable;
         }
         task.Parse(wrap);
-        return !wasClaimable && task.Claimable;
+        bool becameClaimable = !wasClaimable && task.Claimable;
+        // The hall's quest markers; TaskFrame removes them when the reward is claimed (timed
+        // events are hinted by TaskFrame itself).
+        if (becameClaimable && App.HintManager != null)
+        {
+            if (task.Conf.type == 0)
+            {
+                App.HintManager.Notificate(new MissionFinishHint(task.ID));
+            }
+            else if (task.Conf.type == 1)
+            {
+                App.HintManager.Notificate(new ActivityFinishHint(task.ID));
+            }
+        }
+        return becameClaimable;
     }
 
     internal void RemoveTask(int taskID)

@@ -247,7 +247,7 @@ class TaskFrame : BaseFrame
         GameObject go = taskScriptList[finger].gameObject;
         NGUITools.SetActive(go, true);
        
-        if (prop.Progress == prop.Conf.conditionParam1 && prop.Conf.type!=2 || (prop.Conf.type == 2 && App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay))
+        if (prop.Progress >= prop.Conf.conditionParam1 && prop.Conf.type!=2 || (prop.Conf.type == 2 && App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay))
         {
             // A name prefix of "0" sorts claimable rows before "1" rows in the sorted grid. For
             // example, row 3 becomes "03" or "13".

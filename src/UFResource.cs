@@ -23,16 +23,7 @@ namespace UnityFramework.Resource
             {
                 path = path.Substring(0, path.Length - BundleExtension.Length);
             }
-            Texture texture = Resources.Load<Texture>(path);
-            if (texture == null)
-            {
-                Logger.LogError("UFResource.ReqTexture: no texture " + path);
-                return;
-            }
-            if (callback != null)
-            {
-                callback(texture);
-            }
+            callback(Resources.Load<Texture>(path));
         }
     }
 }

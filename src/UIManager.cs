@@ -93,10 +93,10 @@ public class UIManager
     }
 
     /// <summary>Tells the player something went wrong (or a plain notice) in a dialog.</summary>
-    public void ErrorMsg(string msg)
+    public void ErrorMsg(string message)
     {
-        Logger.LogMsg("ErrorMsg: " + msg);
-        MsgFrame.ActiveOK(msg);
+        Logger.LogMsg("ErrorMsg: " + message);
+        MsgFrame.ActiveOK(message);
     }
 
     /// <summary>
@@ -134,13 +134,11 @@ public class UIManager
 
     public void Update()
     {
+        // Every frame, shown or not: TaskFrame keeps the hall's timed-event hints from its Update.
         // A copy, because a frame may open or close screens while it updates.
         foreach (BaseFrame frame in _frameList.ToArray())
         {
-            if (frame.Actived)
-            {
-                frame.Update();
-            }
+            frame.Update();
         }
     }
 

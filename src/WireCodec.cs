@@ -76,11 +76,7 @@ internal static class WireCodec
 
     public static void Write(Packet pack, Type type, object value)
     {
-        if (type == typeof(short))
-        {
-            pack.PutShort((short)value);
-        }
-        else if (type == typeof(int))
+        if (type == typeof(int))
         {
             pack.PutInt((int)value);
         }
@@ -132,10 +128,6 @@ internal static class WireCodec
 
     public static object Read(Packet pack, Type type)
     {
-        if (type == typeof(short))
-        {
-            return pack.GetShort();
-        }
         if (type == typeof(int))
         {
             return pack.GetInt();

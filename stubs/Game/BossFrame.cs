@@ -21,9 +21,9 @@ internal class BossFrame : BaseFrame
         Logger.LogMsg("BossFrame.UpdateHp: boss hp=" + bossHP + ", " + StandInLog.Damage(wrap));
     }
 
-    public void BossBoost(int lv, long lastCoinBoostTime, int goldBoostCount)
+    public void BossBoost(int level, long lastCoinBoostTime, int goldBoostCount)
     {
-        Logger.LogMsg("BossFrame.BossBoost: level=" + lv + ", last coin boost=" + lastCoinBoostTime
+        Logger.LogMsg("BossFrame.BossBoost: level=" + level + ", last coin boost=" + lastCoinBoostTime
             + ", gold boosts=" + goldBoostCount);
     }
 

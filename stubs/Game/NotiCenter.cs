@@ -6,10 +6,6 @@ public class NotiCenter
 {
     private const string Key = "NotiCenter.IsON";
 
-    public NotiCenter()
-    {
-    }
-
     /// <summary>On unless switched off.</summary>
     public bool IsON
     {

@@ -122,14 +122,6 @@ public class GameServer
         Send(name, method, JsonWire.ArgumentsFromJson(jsonArgs, method.GetParameters()));
     }
 
-    /// <summary>
-    /// Sends push NAME to every connected game with the given arguments.
-    /// </summary>
-    public void Push(string name, params object[] args)
-    {
-        Send(name, PushMethod(name), args);
-    }
-
     private static MethodInfo PushMethod(string name)
     {
         MethodInfo method = RPCManager.GetPushMethod(name);

@@ -50,10 +50,6 @@ public static class JsonWire
             }
             return null;
         }
-        if (type == typeof(short))
-        {
-            return node.GetValue<short>();
-        }
         if (type == typeof(int))
         {
             return node.GetValue<int>();
@@ -166,10 +162,6 @@ public static class JsonWire
         if (value is bool)
         {
             return JsonValue.Create((bool)value);
-        }
-        if (value is short)
-        {
-            return JsonValue.Create((short)value);
         }
         if (value is int)
         {

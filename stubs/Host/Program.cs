@@ -6,7 +6,7 @@ using System.Globalization;
 using System.IO;
 using UnityEngine;
 
-class HostProgram
+class Program
 {
     // The hall opens once the snapshot has come; a slow first start may take a while.
     private const int StartTimeoutMs = 20000;

@@ -181,12 +181,12 @@ public static class SceneText
         return value.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n");
     }
 
-    /// <summary>Every child, in the order they are laid out: a sorted grid's order, else child order.</summary>
+    /// <summary>Every child, in the order they are laid out: a grid's order, else child order.</summary>
     private static List<GameObject> Children(GameObject obj)
     {
         List<GameObject> children = new List<GameObject>();
         UIGrid grid = Own<UIGrid>(obj);
-        if (grid != null && grid.sorted)
+        if (grid != null)
         {
             // The grid lists only its shown children; the hidden ones follow in child order.
             foreach (Transform child in grid.GetChildList())

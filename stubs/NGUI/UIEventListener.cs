@@ -15,12 +15,6 @@ public class UIEventListener : MonoBehaviour
     public BoolDelegate onPress;
     public VectorDelegate onDrag;
 
-    /// <summary>The object's listener, added when it has none.</summary>
-    public static UIEventListener Get(GameObject go)
-    {
-        return go.GetComponent<UIEventListener>();
-    }
-
     public void OnClick()
     {
         if (onClick != null)

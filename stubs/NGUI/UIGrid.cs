@@ -11,7 +11,7 @@ public class UIGrid : MonoBehaviour
     public float cellHeight = 200f;
     public bool repositionNow = false;
     // The game names its rows so that they sort (unread mail first, applied guilds first): its
-    // prefabs' grids are sorted, and so are the placeholders.
+    // prefabs' grids are sorted, and so are the placeholders, whatever this says.
     public bool sorted = true;
 
     void Update()
@@ -42,7 +42,7 @@ public class UIGrid : MonoBehaviour
         }
     }
 
-    /// <summary>The active children in the order they are laid out: by name (ordinal) when sorted.</summary>
+    /// <summary>The active children in the order they are laid out: by name (ordinal).</summary>
     public List<Transform> GetChildList()
     {
         List<Transform> list = new List<Transform>();
@@ -54,11 +54,7 @@ public class UIGrid : MonoBehaviour
                 list.Add(child);
             }
         }
-        if (sorted)
-        {
-            // OrderBy is stable, so equal names keep their child order.
-            return list.OrderBy(child => child.name, StringComparer.Ordinal).ToList();
-        }
-        return list;
+        // OrderBy is stable, so equal names keep their child order.
+        return list.OrderBy(child => child.name, StringComparer.Ordinal).ToList();
     }
 }

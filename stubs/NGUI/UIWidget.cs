@@ -18,7 +18,7 @@ public class UIWidget : MonoBehaviour
     }
 
     /// <summary>NGUI sizes the widget to its sprite or text here; there is nothing to size.</summary>
-    public virtual void MakePixelPerfect()
+    public void MakePixelPerfect()
     {
     }
 }

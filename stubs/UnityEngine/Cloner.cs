@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine: the copying behind Object.Instantiate.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -9,8 +8,8 @@ namespace UnityEngine
     /// <summary>
     /// Copies a hierarchy as Unity does: objects, components and what Unity serializes (public and
     /// [SerializeField] fields, not delegates, statics, readonly or [NonSerialized] ones). A
-    /// reference into the copied hierarchy is pointed at its copy; arrays and lists are copied,
-    /// other class values are shared. Awake runs once the whole copy is built.
+    /// reference into the copied hierarchy is pointed at its copy; arrays are copied, other
+    /// class values are shared. Awake runs once the whole copy is built.
     /// </summary>
     internal static class Cloner
     {
@@ -104,16 +103,6 @@ namespace UnityEngine
                     copy.SetValue(Remap(array.GetValue(i), map), i);
                 }
                 return copy;
-            }
-            Type type = value.GetType();
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-            {
-                IList list = (IList)Activator.CreateInstance(type);
-                foreach (object item in (IList)value)
-                {
-                    list.Add(Remap(item, map));
-                }
-                return list;
             }
             return value;
         }

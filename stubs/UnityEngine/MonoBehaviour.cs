@@ -41,7 +41,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The method of that name taking `arity` arguments, else the other form (0 or 1).</summary>
+        /// <summary>The method of that name taking `arity` arguments (0 or 1), or null.</summary>
         private static MethodInfo FindMethod(Type type, string methodName, int arity)
         {
             Dictionary<string, MethodInfo> byName;
@@ -58,28 +58,15 @@ namespace UnityEngine
             }
             // Private methods of base classes are not returned for the derived type, so each level
             // is asked in turn, most derived first.
-            for (Type level = type; level != null && level != typeof(MonoBehaviour); level = level.BaseType)
+            for (Type level = type; level != null && level != typeof(MonoBehaviour) && method == null; level = level.BaseType)
             {
                 foreach (MethodInfo candidate in level.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    int count = candidate.GetParameters().Length;
-                    if (candidate.Name != methodName || count > 1 || candidate.IsGenericMethod)
-                    {
-                        continue;
-                    }
-                    if (count == arity)
+                    if (candidate.Name == methodName && candidate.GetParameters().Length == arity && !candidate.IsGenericMethod)
                     {
                         method = candidate;
                         break;
                     }
-                    if (method == null)
-                    {
-                        method = candidate;
-                    }
-                }
-                if (method != null)
-                {
-                    break;
                 }
             }
             byName.Add(key, method);

@@ -60,8 +60,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Copies a GameObject with its children, components and serialized fields (a component
-        /// gives the matching component of the copied object). The copy is a new scene root.
+        /// Copies a GameObject (the only thing the game copies) with its children, components and
+        /// serialized fields. The copy is a new scene root.
         /// </summary>
         public static Object Instantiate(Object original)
         {
@@ -69,31 +69,13 @@ namespace UnityEngine
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            if (original is GameObject)
-            {
-                return Cloner.Clone((GameObject)original);
-            }
-            if (original is Component)
-            {
-                Component component = (Component)original;
-                GameObject copy = Cloner.Clone(component.gameObject);
-                int index = component.gameObject._components.IndexOf(component);
-                return copy._components[index];
-            }
-            Object clone = (Object)original.MemberwiseClone();
-            clone._destroyed = false;
-            return clone;
+            return Cloner.Clone((GameObject)original);
         }
 
         /// <summary>Destroys the object at the end of the current frame.</summary>
         public static void Destroy(Object obj)
         {
             Player.QueueDestroy(obj);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            Player.DestroyNow(obj);
         }
     }
 }

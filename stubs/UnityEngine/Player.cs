@@ -105,7 +105,7 @@ namespace UnityEngine
         /// A GameObject leaves its parent, then OnDestroy runs on its awake behaviours and its
         /// children's, and all of it becomes null. A component is removed from its object.
         /// </summary>
-        internal static void DestroyNow(Object obj)
+        private static void DestroyNow(Object obj)
         {
             if (ReferenceEquals(obj, null) || obj._destroyed)
             {

@@ -1,24 +1,12 @@
-// Stand-in for Unity's engine: UnityEngine.Quaternion (only the identity is used).
+// Stand-in for Unity's engine: UnityEngine.Quaternion. The game only ever sets the identity and
+// reads no component of it, so it holds none.
 namespace UnityEngine
 {
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
-
         public static Quaternion identity
         {
-            get { return new Quaternion(0f, 0f, 0f, 1f); }
+            get { return new Quaternion(); }
         }
     }
 }

@@ -5,48 +5,29 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// A prefab is an empty template GameObject named after the path's last part, kept out of
-    /// the scene (Instantiate copies it in); a texture is blank; a text asset is the file
-    /// AppContext.BaseDirectory + "Resources/" + path with any extension, null when there is none.
+    /// The game loads prefabs untyped, and text assets and textures typed. A prefab is an empty
+    /// template GameObject named after the path's last part, kept out of the scene (Instantiate
+    /// copies it in); a texture is blank; a text asset is the file AppContext.BaseDirectory +
+    /// "Resources/" + path with any extension, null when there is none.
     /// </summary>
     public static class Resources
     {
-        /// <summary>The text asset when such a file exists, else a prefab.</summary>
         public static Object Load(string path)
-        {
-            TextAsset text = LoadText(path);
-            if (!ReferenceEquals(text, null))
-            {
-                return text;
-            }
-            return LoadPrefab(path);
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            Type type = typeof(T);
-            if (type == typeof(GameObject))
-            {
-                return (T)(Object)LoadPrefab(path);
-            }
-            if (type == typeof(TextAsset))
-            {
-                return (T)(Object)LoadText(path);
-            }
-            if (typeof(Texture).IsAssignableFrom(type))
-            {
-                Texture2D texture = new Texture2D();
-                texture.name = LastPart(path);
-                return (T)(Object)texture;
-            }
-            return Load(path) as T;
-        }
-
-        private static GameObject LoadPrefab(string path)
         {
             GameObject prefab = new GameObject(LastPart(path));
             prefab._template = true;
             return prefab;
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            if (typeof(T) == typeof(TextAsset))
+            {
+                return (T)(Object)LoadText(path);
+            }
+            Texture2D texture = new Texture2D();
+            texture.name = LastPart(path);
+            return (T)(Object)texture;
         }
 
         private static TextAsset LoadText(string path)

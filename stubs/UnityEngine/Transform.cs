@@ -97,30 +97,6 @@ namespace UnityEngine
             return _children[index];
         }
 
-        /// <summary>The child with that name; a path "a/b" goes down level by level. Null if none.</summary>
-        public Transform Find(string name)
-        {
-            Transform current = this;
-            foreach (string part in name.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform child in current._children)
-                {
-                    if (child.name == part)
-                    {
-                        next = child;
-                        break;
-                    }
-                }
-                if (ReferenceEquals(next, null))
-                {
-                    return null;
-                }
-                current = next;
-            }
-            return current;
-        }
-
         /// <summary>Enumerates a copy of the child list, so children may be moved meanwhile.</summary>
         public IEnumerator GetEnumerator()
         {

@@ -29,6 +29,12 @@ public class ChatTests
             game.Run("click " + Chat + "RowTabCheckbox0");
             Assert.Equal("孙权", game.Text(Chat + "GridGrid/0000000000/NameLabel"));
             Assert.Null(game.Request("GetChatMessages"));
+
+            // Messages of another channel add no rows here, so the list does not scroll for them.
+            game.Run("push AddChatMsg [[{},{},{},{},{}]]");
+            float y = game.Find(Chat + "DragPanel").transform.localPosition.y;
+            game.Run("push AddChatMsg [[{\"channelId\":2},{\"channelId\":2}]]");
+            Assert.Equal(y, game.Find(Chat + "DragPanel").transform.localPosition.y);
         }
     }
 

@@ -201,6 +201,8 @@ public class GuildTests
             // Seven days of 关羽's eight count; 刘备 has only three.
             Assert.Contains("labPropContant  label \"7\"", rows);
             Assert.Contains("labPropContant  label \"10\"", rows);
+            // The rows are laid out again by the new key: 张飞 (no activity) moves to the first cell.
+            Assert.Equal(0, game.Find("UIRoot/GuildMemberManageFrame/gridList/                   0").transform.localPosition.x);
 
             Click(game, "UIRoot/GuildMemberManageFrame/btnGuildDungeon");
             Assert.Equal("团本挑战次数：", game.Text(ManageRow + "3/labPropTitle"));

@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 public class HallTests
@@ -54,6 +55,23 @@ public class HallTests
             game.Run("click UIRoot/HallFrame/PanGuildListener");
             Assert.Equal("公会10级开放", game.Text("UIRoot/MsgFrame/ContentLabel"));
             Assert.Null(App.UI.GetActivedFrame(FrameID.GUILD_FRAME));
+        }
+    }
+
+    [Fact]
+    public void QuestMarkersShowClaimableQuestsAndOpenEvents()
+    {
+        using (TestGame game = new TestGame())
+        {
+            // The snapshot's quest 1 and daily quests 102 and 104 are claimable.
+            Assert.True(game.Find("UIRoot/HallFrame/HintPointSprite").activeSelf);
+            Assert.True(game.Find("UIRoot/HallFrame/HintDailySprite").activeSelf);
+            // A timed event open all day is marked while the task screen stays shut, until claimed.
+            long today = new DateTimeOffset(DateTime.Today).ToUnixTimeMilliseconds();
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":202,\"startTime\":" + today + ",\"endTime\":" + (today + 86399000) + "}]]");
+            Assert.True(App.HintManager.ContainsFinishActivityHint(202));
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":202,\"finished\":true}]]");
+            Assert.False(App.HintManager.ContainsFinishActivityHint(202));
         }
     }
 

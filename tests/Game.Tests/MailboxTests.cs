@@ -57,6 +57,20 @@ public class MailboxTests
         }
     }
 
+    [Fact]
+    public void FourItemsTakeOneRowOfTheAttachmentBox()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.Run("click UIRoot/HallFrame/PanMailboxListener");
+            game.Run("push MailAdd [[{\"uid\":30009,\"title\":\"四件\",\"itemIDs\":[4001,4002,4003,5001],\"itemCounts\":[1,1,1,1]}]]");
+            game.Run("click " + Row(game, "四件") + "/uiEvent");
+            // 70 for the box's title, then one row for four items at four a line.
+            float cell = game.Find(Paper + "gridSmallNums").GetComponent<UIGrid>().cellHeight;
+            Assert.Equal(70 + cell, game.Find(Paper + "labelAttachBg").transform.localScale.y);
+        }
+    }
+
     private static bool MailHint(TestGame game)
     {
         return game.Find("UIRoot/HallFrame/HintMailSprite").activeInHierarchy;

@@ -24,6 +24,9 @@ public class TaskTests
             game.Run("push TaskAddOrUpdate [[{\"taskID\":2,\"progress\":5}]]");
             Assert.Contains("AwardHintFrame.ActiveFrame: title=恭喜获得, bonus types=2,3, counts=2000,20, items=2017, item counts=5", TestGame.Log);
             Assert.True(game.Find(Row(game, "招兵买马") + "/CompletObj").activeInHierarchy);
+            // A quest past its target is claimable too, so it is listed first.
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":1,\"progress\":9},{\"taskID\":2,\"progress\":6}]]");
+            Assert.Equal("招兵买马|初出茅庐", Titles(game));
 
             game.Run("click UIRoot/HallFrame/BtnDailyListener");
             game.Run("click " + Row(game, "武将培养") + "/BtnGoListener");
