@@ -187,8 +187,8 @@ internal class ChatRoomFrame : BaseFrame
     {
         if (!App.Prop.MsgWraps.ContainsKey(channelId))
         {
-            // The fetch is asynchronous; RefreshItems below then shows an empty or hidden list
-            // until the messages arrive through AddMessageWraps.
+            // The fetch is asynchronous; RefreshItems below hides the list until the messages
+            // arrive through AddMessageWraps, which shows it.
             App.RPC.Remote.GetChatMessages(channelId);
         }
 
@@ -211,6 +211,7 @@ internal class ChatRoomFrame : BaseFrame
             }
         }
 
+        Script.DragPanelContent.gameObject.SetActive(App.Prop.MsgWraps.ContainsKey(channelId));
         Script.GridGrid.Reposition();
         DragPanelMoveLine(added);
     }

@@ -9,7 +9,7 @@ internal class HeroInfoFrame : BaseFrame
     public static void ActiveFrame(HeroProp hero)
     {
         Logger.LogMsg("HeroInfoFrame.ActiveFrame: " + StandInLog.Hero(hero));
-        App.UI.Active(FrameID.HERO_INFO_FRAME);
+        HallFrame.ActiveFrame(new FrameData(FrameID.HERO_INFO_FRAME), false);
     }
 
     public override void Refresh()

@@ -153,7 +153,8 @@ public class HostCommands
 
     /// <summary>
     /// Opens a screen as its caller outside this part of the game would: ComposeHintFrame through
-    /// its ActiveFrame with the item (the one held, else none of it), others through App.UI.
+    /// its ActiveFrame with the item (the one held, else none of it), others on the hall's stack
+    /// through HallFrame.ActiveFrame, so their back steps close them.
     /// </summary>
     private void Open(string name, string argument)
     {
@@ -176,7 +177,7 @@ public class HostCommands
         }
         else
         {
-            App.UI.Active(frame.ID);
+            HallFrame.ActiveFrame(new FrameData(frame.ID), false);
         }
         HostRunner.RunUntilIdle();
         if (!frame.Actived)

@@ -117,8 +117,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The first T on this object or below it (inactive ones included, since nothing else
-        /// would ever hold it); when there is none it is added to this object.
+        /// The first T on an active object, this one or below it, as Unity looks; when there is
+        /// none it is added to this object.
         /// </summary>
         public T GetComponentInChildren<T>() where T : Component
         {
@@ -219,6 +219,10 @@ namespace UnityEngine
 
         private static Component FindInChildren(GameObject obj, Type type)
         {
+            if (!obj.activeInHierarchy)
+            {
+                return null;
+            }
             Component found = obj.Find(type);
             if (!ReferenceEquals(found, null))
             {

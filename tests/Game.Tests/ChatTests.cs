@@ -12,6 +12,8 @@ public class ChatTests
         {
             game.Run("press " + Chat + "BtnTalkListener down");
             game.Run("press " + Chat + "BtnTalkListener up");
+            // The first tab starts checked, which fetches channel 0; opening asks again while no answer came.
+            Assert.Equal("server got GetChatMessages(0)", game.Request("GetChatMessages").Text);
             Assert.Equal("server got GetChatMessages(0)", game.Request("GetChatMessages").Text);
             Send(game, "大家好");
             Assert.Equal("server got SendChatMessage(0, \"大家好\")", game.Request("SendChatMessage").Text);
@@ -21,6 +23,7 @@ public class ChatTests
             Assert.Equal("server got GetChatMessages(2)", game.Request("GetChatMessages").Text);
             game.Run("push AddChatMsg [[{\"channelId\":2,\"content\":\"hi all\",\"name\":\"曹操\",\"lv\":30,\"time\":1797206500000},"
                 + "{\"channelId\":0,\"content\":\"other\",\"name\":\"孙权\",\"lv\":3,\"time\":1797206500000}]]");
+            Assert.True(game.Find(Chat + "DragPanelContent").activeSelf);
             Assert.Equal(1, game.Find(Chat + "GridGrid").transform.childCount);
             Assert.Equal("曹操", game.Text(Chat + "GridGrid/0000000000/NameLabel"));
             Assert.Equal("hi all", game.Text(Chat + "GridGrid/0000000000/ContentLabel"));
@@ -29,6 +32,9 @@ public class ChatTests
             game.Run("click " + Chat + "RowTabCheckbox0");
             Assert.Equal("孙权", game.Text(Chat + "GridGrid/0000000000/NameLabel"));
             Assert.Null(game.Request("GetChatMessages"));
+            game.Run("click " + Chat + "RowTabCheckbox2");
+            Assert.Equal("曹操", game.Text(Chat + "GridGrid/0000000000/NameLabel"));
+            game.Run("click " + Chat + "RowTabCheckbox0");
 
             // Messages of another channel add no rows here, so the list does not scroll for them.
             game.Run("push AddChatMsg [[{},{},{},{},{}]]");

@@ -29,6 +29,8 @@ public class HeroBagTests
 
             game.Run("click " + Bag + "RowTabCheckbox0");
             Assert.Contains("黄忠", game.Show("UIRoot/HeroBagFrame"));
+            game.Run("click " + Bag + "RowTabCheckbox3");
+            Assert.DoesNotContain("黄忠", game.Show("UIRoot/HeroBagFrame"));
         }
     }
 

@@ -14,6 +14,7 @@ public class TaskTests
             game.Run("click UIRoot/HallFrame/BtnTaskListener");
             Assert.Equal("初出茅庐|招兵买马", Titles(game));
             Assert.Equal("3/5", game.Text(Row(game, "招兵买马") + "/CompletCountLabel"));
+            Assert.Equal("x5", game.Text(Row(game, "招兵买马") + "/GridAwardGrid/item0"));
             Assert.False(game.Find(Row(game, "招兵买马") + "/BtnGoListener").activeInHierarchy);
             game.Run("click " + Row(game, "招兵买马"));
             Assert.Equal("任务尚未完成", game.Text("UIRoot/MsgFrame/ContentLabel"));
