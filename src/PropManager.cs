@@ -328,8 +328,8 @@ public class PropManager
     }
 
     /// <summary>
-    /// Adds or updates a task; true when this update makes its reward claimable and it was not
-    /// claimable before (a task new to the model counts as not claimable before).
+    /// Adds or updates a task; true when this update marks its reward as taken and it was not taken
+    /// before (a task new to the model counts as not taken before): the server has granted it.
     /// </summary>
     internal bool AddOrUpdateTask(TaskWrap wrap)
     {
@@ -342,7 +342,7 @@ public class PropManager
                 break;
             }
         }
-        bool wasClaimable = false;
+        bool wasFinished = false;
         if (task == null)
         {
             task = new TaskProp();
@@ -350,24 +350,38 @@ public class PropManager
         }
         else
         {
-            wasClaimable = task.Claimable;
+            wasFinished = task.Finished;
         }
         task.Parse(wrap);
-        bool becameClaimable = !wasClaimable && task.Claimable;
-        // The hall's quest markers; TaskFrame removes them when the reward is claimed (timed
-        // events are hinted by TaskFrame itself).
-        if (becameClaimable && App.HintManager != null)
+        // The hall's quest markers follow what is claimable: raised once (a resent snapshot finds
+        // the hint already there), removed when an update leaves the task unclaimable (timed events
+        // are hinted by TaskFrame itself).
+        if (App.HintManager != null && task.Conf != null)
         {
             if (task.Conf.type == 0)
             {
-                App.HintManager.Notificate(new MissionFinishHint(task.ID));
+                if (!task.Claimable)
+                {
+                    App.HintManager.RemoveFinishTaskHint(task.ID);
+                }
+                else if (!App.HintManager.ContainsFinishTaskHint(task.ID))
+                {
+                    App.HintManager.Notificate(new MissionFinishHint(task.ID));
+                }
             }
             else if (task.Conf.type == 1)
             {
-                App.HintManager.Notificate(new ActivityFinishHint(task.ID));
+                if (!task.Claimable)
+                {
+                    App.HintManager.RemoveFinishActivityHint(task.ID);
+                }
+                else if (!App.HintManager.ContainsFinishActivityHint(task.ID))
+                {
+                    App.HintManager.Notificate(new ActivityFinishHint(task.ID));
+                }
             }
         }
-        return becameClaimable;
+        return !wasFinished && task.Finished;
     }
 
     internal void RemoveTask(int taskID)

@@ -33,20 +33,6 @@ public class ModelRuleTests
     }
 
     [Fact]
-    public void TaskIsReportedClaimableOnlyByTheUpdateThatMakesItSo()
-    {
-        Data.ConfigLoader.LoadAll();
-        PropManager prop = new PropManager();
-        // Task 1 wants level 10.
-        Assert.False(prop.AddOrUpdateTask(Task(1, 9, false)));
-        Assert.True(prop.AddOrUpdateTask(Task(1, 10, false)));
-        Assert.False(prop.AddOrUpdateTask(Task(1, 11, false)));
-        Assert.False(prop.AddOrUpdateTask(Task(1, 11, true)));
-        Assert.True(prop.AddOrUpdateTask(Task(2, 5, false)));
-        Assert.Equal(2, prop.Tasks.Count);
-    }
-
-    [Fact]
     public void MailMarkerFollowsTheUnreadMails()
     {
         using (TestGame game = new TestGame())
@@ -82,15 +68,6 @@ public class ModelRuleTests
         GuildWrap wrap = new GuildWrap();
         wrap.uid = uid;
         wrap.guildMemberWraps = members;
-        return wrap;
-    }
-
-    private static TaskWrap Task(int id, int progress, bool finished)
-    {
-        TaskWrap wrap = new TaskWrap();
-        wrap.taskID = id;
-        wrap.progress = progress;
-        wrap.finished = finished;
         return wrap;
     }
 

@@ -22,7 +22,8 @@ public class TaskTests
             Assert.Equal("server got taskReward(1)", game.Request("taskReward").Text);
 
             game.Run("push TaskAddOrUpdate [[{\"taskID\":2,\"progress\":5}]]");
-            Assert.Contains("AwardHintFrame.ActiveFrame: title=恭喜获得, bonus types=2,3, counts=2000,20, items=2017, item counts=5", TestGame.Log);
+            // Reaching the target (or a claim the server has not answered) brings no award popup.
+            Assert.DoesNotContain("恭喜获得", TestGame.Log);
             Assert.True(game.Find(Row(game, "招兵买马") + "/CompletObj").activeInHierarchy);
             // A quest past its target is claimable too, so it is listed first.
             game.Run("push TaskAddOrUpdate [[{\"taskID\":1,\"progress\":9},{\"taskID\":2,\"progress\":6}]]");
@@ -31,6 +32,31 @@ public class TaskTests
             game.Run("click UIRoot/HallFrame/BtnDailyListener");
             game.Run("click " + Row(game, "武将培养") + "/BtnGoListener");
             Assert.NotNull(App.UI.GetActivedFrame(FrameID.HERO_BAG_FRAME));
+        }
+    }
+
+    [Fact]
+    public void AwardFollowsTheGrantAndQuestMarkerFollowsWhatIsClaimable()
+    {
+        using (TestGame game = new TestGame())
+        {
+            UnityEngine.GameObject marker = game.Find("UIRoot/HallFrame/HintPointSprite");
+            // Resent twice, the snapshot still hints quest 1 once, so one claim puts the marker out.
+            string snapshot = "push FullPlayer [{\"player\":{\"uid\":100001,\"level\":25},\"tasks\":[{\"taskID\":1,\"progress\":10},{\"taskID\":102,\"progress\":1}]}]";
+            game.Run(snapshot);
+            game.Run(snapshot);
+            game.Run("click UIRoot/HallFrame/BtnTaskListener");
+            game.Run("click " + Row(game, "初出茅庐"));
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":1,\"progress\":10,\"finished\":true}]]");
+            Assert.Contains("AwardHintFrame.ActiveFrame: title=恭喜获得, bonus types=2, counts=1000,", TestGame.Log);
+            Assert.False(marker.activeSelf);
+
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":3,\"progress\":10}]]");
+            Assert.True(marker.activeSelf);
+            // A daily reset leaves nothing to claim.
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":3},{\"taskID\":102}]]");
+            Assert.False(marker.activeSelf);
+            Assert.False(App.HintManager.ContainsFinishActivityHint(102));
         }
     }
 
