@@ -98,4 +98,43 @@ class GuildCmder
             frame.Refresh();
         }
     }
+
+    /// <summary>
+    /// The answer to a prayer of that member: counts it for today and shows its reward; the guild
+    /// screens then show the new count and no pray button for that member.
+    /// </summary>
+    internal void worship(long playerUID)
+    {
+        App.Prop.Player.AddWorship(playerUID);
+        GuildPrayFrame prayFrame = App.UI.GetActivedFrame(FrameID.GUILD_PRAY_FRAME) as GuildPrayFrame;
+        if (prayFrame != null)
+        {
+            prayFrame.OpenRewardDlg();
+        }
+        GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
+        if (frame != null)
+        {
+            frame.Refresh();
+        }
+        GuildPrayRewardFrame rewardFrame = App.UI.GetActivedFrame(FrameID.GUILD_PRAY_REWARD_FRAME) as GuildPrayRewardFrame;
+        if (rewardFrame != null)
+        {
+            rewardFrame.Refresh();
+        }
+    }
+
+    /// <summary>
+    /// The answer to collecting the prayer rewards: all of them are taken, so every count is zero.
+    /// </summary>
+    internal void worshipAward()
+    {
+        GuildMemberWrap memberMe = App.Prop.Guild.MeInGuild;
+        memberMe.getAwardCount = new int[memberMe.getAwardCount.Length];
+        GuildPrayRewardFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_PRAY_REWARD_FRAME) as GuildPrayRewardFrame;
+        if (frame != null)
+        {
+            frame.OpenGetRewardDlg();
+            frame.Refresh();
+        }
+    }
 }

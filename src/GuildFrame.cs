@@ -70,6 +70,10 @@ class GuildFrame : BaseFrame
 				App.RPC.Remote.getGuildList();
 			};
 
+			Script.itemFindGuildItem.btnJoin.onClick = (go) => {
+				OnClickJoinGuild(_findGuild.uid);
+			};
+
 			Script.btnFindGuildListener.onClick = (go) => {
 				SetPage(EGuildPages.eFindGuild);
 				// Refresh clears the search box and shows the last found guild, if any.
@@ -310,7 +314,8 @@ class GuildFrame : BaseFrame
 	private void CleanCreateGuildPage()
 	{
 		Script.inputCreateGuildName.text = string.Empty;
-		UITools.SetIconTexture(Script.texCreatGuildIcon, "equip_1001", false);
+		_createGuildIcon = "equip_1001";
+		UITools.SetIconTexture(Script.texCreatGuildIcon, _createGuildIcon, false);
 		// Reads config entry 0 directly, so the create cost must be configured under that key.
 		Script.labCreateGuildCost.text = "x" + GuildInitConfig.dic[0].CreateDiamond;
 	}

@@ -112,7 +112,7 @@ internal class GuildPrayRewardFrame : BaseFrame
         base.DeActive();
     }
 
-    void OpenGetRewardDlg()
+    public void OpenGetRewardDlg()
     {
         Script.dlgGetReward.SetActive(true);
     }

@@ -157,6 +157,16 @@ internal class PlayerProp
         return false;
     }
 
+    /// <summary>
+    /// Counts a worship of that guild member made today.
+    /// </summary>
+    public void AddWorship(long playerUID)
+    {
+        _worshipTimes++;
+        System.Array.Resize(ref _worshipedUids, _worshipedUids.Length + 1);
+        _worshipedUids[_worshipedUids.Length - 1] = playerUID;
+    }
+
     public void Parse(PlayerWrap wrap)
     {
         _uid = wrap.uid;

@@ -39,9 +39,13 @@ public class GuildTests
             game.Run("type " + G + "inputFindGuildName g12");
             Click(game, G + "btnFindGuildFind");
             Assert.Equal("g12", game.Request("findGuild").Args[0]);
-            game.Run("push findGuild [[{\"uid\":12,\"name\":\"Bears\",\"inLevel\":12}]]");
+            game.Run("push findGuild [[{\"uid\":13,\"name\":\"Bears\",\"inLevel\":12}]]");
             Assert.Equal("Bears", game.Text(G + "itemFindGuildItem/labName"));
             Assert.Equal("", game.Find(G + "inputFindGuildName").GetComponent<UIInput>().text);
+            Click(game, G + "itemFindGuildItem/btnJoin");
+            Assert.Equal("你要申请加入该公会吗？", game.Text(Msg));
+            game.Run(Yes);
+            Assert.Equal(13L, game.Request("joinGuild").Args[0]);
         }
     }
 
@@ -65,6 +69,13 @@ public class GuildTests
             ServerRequest create = game.Request("createGuild");
             Assert.Equal("Tigers", create.Args[0]);
             Assert.Equal("equip_1004", create.Args[1]);
+            // Leaving the create page and coming back restores the default icon that is sent.
+            Click(game, G + "btnJoinGuildListener");
+            Click(game, G + "btnCreateGuildListener");
+            game.Run("type " + G + "inputCreateGuildName Tigers");
+            Click(game, G + "btnCreateGuildCreate");
+            game.Run(Yes);
+            Assert.Equal("equip_1001", game.Request("createGuild").Args[1]);
 
             game.Run("push createGuild [0," + Guild(0, "") + "]");
             Assert.True(game.Find(G + "guildInfoPage").activeSelf);
@@ -304,21 +315,23 @@ public class GuildTests
             Click(game, pray + "SpriteBGListener2");
             Click(game, pray + "SpriteBGListener0");
             Assert.Equal(new object[] { 1, 200L }, game.Request("worship").Args);
-            // The worship reply that opens the dialog lies outside this slice.
-            GuildPrayFrame frame = (GuildPrayFrame)App.UI.GetFrame(FrameID.GUILD_PRAY_FRAME);
-            frame.OpenRewardDlg();
+            game.Run("push worship [200]");
             Assert.True(game.Find(pray + "dlgGetStamina").activeSelf);
             Assert.Equal("X10", game.Text(pray + "labDlgGetSta"));
+            Assert.False(game.Find(Members + "2/btnPrey").activeSelf);
             Click(game, pray + "btnDlgGetStaOK");
             Assert.Null(App.UI.GetActivedFrame(FrameID.GUILD_PRAY_FRAME));
 
             Click(game, G + "btnGuildInfoPray");
             string reward = "UIRoot/GuildPrayRewardFrame/";
-            Assert.Equal("今日膜拜次数：0/4", game.Text(reward + "LabelRestTimesLabel"));
+            Assert.Equal("今日膜拜次数：1/4", game.Text(reward + "LabelRestTimesLabel"));
             Assert.Equal("今日被膜拜次数：2", game.Text(reward + "LabelReceiveTimesLabel"));
             Assert.Equal("X 3", game.Text(reward + "LabelTotalRewardLabel"));
             Click(game, reward + "btnGetRewardListener");
             Assert.NotNull(game.Request("worshipAward"));
+            game.Run("push worshipAward []");
+            Assert.True(game.Find(reward + "dlgGetReward").activeSelf);
+            Assert.Equal("X 0", game.Text(reward + "LabelTotalRewardLabel"));
 
             game.Run("push FullPlayer [{\"player\":{\"uid\":100001,\"level\":25,\"vip\":3}}]");
             game.Run("push createGuild [0," + Guild(0, "") + "]");
