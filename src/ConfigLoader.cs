@@ -25,6 +25,7 @@ namespace Data
             ShopConfig.dic = Load<ShopConfig>("ShopConfig", row => row.id);
             CampConfig.dic = Load<CampConfig>("CampConfig", row => row.id);
             EquipConfig.dic = Load<EquipConfig>("EquipConfig", row => row.id);
+            RuneConfig.dic = Load<RuneConfig>("RuneConfig", row => row.id);
             FigureUnitConfig.dic = Load<FigureUnitConfig>("FigureUnitConfig", row => row.id);
             GuildInitConfig.dic = Load<GuildInitConfig>("GuildInitConfig", row => row.id);
             GuildLogFormat.dic = Load<GuildLogFormat>("GuildLogFormat", row => row.id);

@@ -10,4 +10,6 @@ internal class EquipConfig
     public int id;
     // Hero level needed to wear it.
     public int lvRequred;
+    // Stats it adds to the hero wearing it, indexed by UnitProp.PropDef (HP_MAX, ATTACK, DEFENSE).
+    public double[] props = new double[0];
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One hero: owned (filled from a HeroWrap, UID above zero) or not yet called (built from its ID
 /// alone, UID zero). Level comes from the hero's experience through LevelConfig; stats come from
-/// HeroConfig.
+/// HeroConfig, the worn equipment (EquipConfig) and the set runes (RuneConfig).
 /// </summary>
 internal class HeroProp : UnitProp
 {
@@ -22,6 +22,8 @@ internal class HeroProp : UnitProp
     private double _campHPRate = 1;
     private double _campEPRate;
     private Dictionary<int, int> _equipDic = new Dictionary<int, int>();
+    // Replaced, never changed in place, by ParseWrap, so a clone keeps the runes it had.
+    private RuneWrap[] _runeWraps = new RuneWrap[0];
 
     public HeroProp()
     {
@@ -164,6 +166,7 @@ internal class HeroProp : UnitProp
             // A missing experience entry counts as zero.
             _equipDic[wrap.equipIDs[i]] = i < wrap.equipExps.Length ? wrap.equipExps[i] : 0;
         }
+        _runeWraps = wrap.runeWraps;
     }
 
     /// <summary>
@@ -177,7 +180,8 @@ internal class HeroProp : UnitProp
     }
 
     /// <summary>
-    /// (base + growth per level above 1), raised by a tenth per grade and a fifth per star.
+    /// (base + growth per level above 1), raised by a tenth per grade and a fifth per star, plus the
+    /// stats of the worn equipment and of the set runes at their levels.
     /// </summary>
     public override double GetProp(PropDef prop)
     {
@@ -189,7 +193,25 @@ internal class HeroProp : UnitProp
         int index = (int)prop;
         double baseValue = index < conf.baseProps.Length ? conf.baseProps[index] : 0;
         double growth = index < conf.propGrowths.Length ? conf.propGrowths[index] : 0;
-        return (baseValue + growth * (Level - 1)) * (1 + 0.1 * _grade + 0.2 * _star);
+        double value = (baseValue + growth * (Level - 1)) * (1 + 0.1 * _grade + 0.2 * _star);
+        foreach (int itemID in _equipDic.Keys)
+        {
+            if (ItemConfig.dic.ContainsKey(itemID) && EquipConfig.dic.ContainsKey(ItemConfig.dic[itemID].equipRefID))
+            {
+                double[] props = EquipConfig.dic[ItemConfig.dic[itemID].equipRefID].props;
+                value += index < props.Length ? props[index] : 0;
+            }
+        }
+        foreach (RuneWrap rune in _runeWraps)
+        {
+            if (RuneConfig.dic.ContainsKey(rune.runeID))
+            {
+                RuneConfig runeConf = RuneConfig.dic[rune.runeID];
+                value += (index < runeConf.baseProps.Length ? runeConf.baseProps[index] : 0)
+                    + (index < runeConf.propGrowths.Length ? runeConf.propGrowths[index] : 0) * (rune.level - 1);
+            }
+        }
+        return value;
     }
 
     /// <summary>

@@ -6,7 +6,8 @@ using UnityEngine;
 internal abstract class UnitProp
 {
     /// <summary>
-    /// The stats a unit has; the value is the index into HeroConfig.baseProps and propGrowths.
+    /// The stats a unit has; the value is the index into HeroConfig.baseProps and propGrowths (and
+    /// into EquipConfig.props and RuneConfig's arrays).
     /// </summary>
     public enum PropDef
     {

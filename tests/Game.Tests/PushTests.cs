@@ -9,6 +9,8 @@ public class PushTests
         {
             game.Run("open RUNESTONE_FRAME");
             Push(game, "HeroAddOrUpdate [[{'uid':10001,'hero_id':1001,'hero_exp':19500,'star':3,'grade':1},{'uid':10009,'hero_id':1009}]]", "RunestoneFrame.PlayAttrAdd: HP_MAX+");
+            // The same hero with a rune set: the screen shows the rune's stats at its level.
+            Push(game, "HeroAddOrUpdate [[{'uid':10001,'hero_id':1001,'hero_exp':19500,'star':3,'grade':1,'runeWraps':[{'runeID':7001,'level':2}]}]]", "RunestoneFrame.PlayAttrAdd: ATTACK+15");
             Assert.Equal(3, App.Prop.GetHeroByUID(10001).Star);
             Assert.Equal(1009, App.Prop.GetHeroByUID(10009).ID);
             game.Run("open EQUIP_HINT_FRAME");
@@ -110,7 +112,7 @@ public class PushTests
         {
             game.Run("open HERO_INFO_FRAME");
             HallFrame.ActiveFrame(new FrameData(FrameID.EQUIP_HINT_FRAME));
-            Push(game, "EquipSuc [{'hero_id':1001},{'hero_id':1001}]", "HeroInfoFrame.PlayWinAnim");
+            Push(game, "EquipSuc [{'hero_id':1001},{'hero_id':1001,'equipIDs':[3001]}]", "HeroInfoFrame.PlayAttrAdd: ATTACK+20");
             Assert.Null(App.UI.GetActivedFrame(FrameID.EQUIP_HINT_FRAME));
             App.HintManager.Notificate(new CanGradeUp(1001));
             App.HintManager.Notificate(new CanStarUp(1001));
