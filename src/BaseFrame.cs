@@ -53,7 +53,7 @@ public abstract class BaseFrame : IFrame
         get { return _inited; }
     }
 
-    /// <summary>Creates the frame's object under the UI root, once.</summary>
+    /// <summary>Creates the frame's object under the UI root, once; opening it follows.</summary>
     public void Load(Transform parent)
     {
         if (_frameObj != null)
@@ -62,8 +62,8 @@ public abstract class BaseFrame : IFrame
         }
         _frameObj = UnityFramework.Runtime.UFRuntime.Instantiate(UnityFramework.Resource.UFResource.LoadPrefab(_prefabName)) as GameObject;
         _frameObj.name = _prefabName;
+        // Left active, as Unity instantiates a prefab: Init looks up widgets of active objects.
         _frameObj.transform.parent = parent;
-        _frameObj.SetActive(false);
     }
 
     /// <summary>

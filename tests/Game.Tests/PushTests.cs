@@ -110,10 +110,17 @@ public class PushTests
     {
         using (TestGame game = new TestGame())
         {
-            game.Run("open HERO_INFO_FRAME");
-            HallFrame.ActiveFrame(new FrameData(FrameID.EQUIP_HINT_FRAME));
+            // Hero bag, then a hero, then the equip hint, each on the hall's stack: the back steps
+            // close them one by one.
+            game.Run("click UIRoot/HallFrame/BtnHeroListener");
+            game.Run("click UIRoot/HeroBagFrame/OpenGGrid/979871001/Listener");
+            game.Run("open EquipHintFrame");
             Push(game, "EquipSuc [{'hero_id':1001},{'hero_id':1001,'equipIDs':[3001]}]", "HeroInfoFrame.PlayAttrAdd: ATTACK+20");
             Assert.Null(App.UI.GetActivedFrame(FrameID.EQUIP_HINT_FRAME));
+            game.Run("click UIRoot/HallFrame/BtnBackListener");
+            Assert.Null(App.UI.GetActivedFrame(FrameID.HERO_INFO_FRAME));
+            Assert.NotNull(App.UI.GetActivedFrame(FrameID.HERO_BAG_FRAME));
+            game.Run("open HERO_INFO_FRAME");
             App.HintManager.Notificate(new CanGradeUp(1001));
             App.HintManager.Notificate(new CanStarUp(1001));
             Push(game, "GradeUpSuc [{'hero_id':1001},{'hero_id':1001,'grade':1},{}]", "HeroInfoFrame.PlayAttrAdd: HP_MAX+");
