@@ -191,27 +191,31 @@ internal class HeroProp : UnitProp
             return 0;
         }
         int index = (int)prop;
-        double baseValue = index < conf.baseProps.Length ? conf.baseProps[index] : 0;
-        double growth = index < conf.propGrowths.Length ? conf.propGrowths[index] : 0;
-        double value = (baseValue + growth * (Level - 1)) * (1 + 0.1 * _grade + 0.2 * _star);
+        double value = (StatAt(conf.baseProps, index) + StatAt(conf.propGrowths, index) * (Level - 1)) * (1 + 0.1 * _grade + 0.2 * _star);
         foreach (int itemID in _equipDic.Keys)
         {
-            if (ItemConfig.dic.ContainsKey(itemID) && EquipConfig.dic.ContainsKey(ItemConfig.dic[itemID].equipRefID))
+            ItemConfig item;
+            EquipConfig equip;
+            if (ItemConfig.dic.TryGetValue(itemID, out item) && EquipConfig.dic.TryGetValue(item.equipRefID, out equip))
             {
-                double[] props = EquipConfig.dic[ItemConfig.dic[itemID].equipRefID].props;
-                value += index < props.Length ? props[index] : 0;
+                value += StatAt(equip.props, index);
             }
         }
         foreach (RuneWrap rune in _runeWraps)
         {
-            if (RuneConfig.dic.ContainsKey(rune.runeID))
+            RuneConfig runeConf;
+            if (RuneConfig.dic.TryGetValue(rune.runeID, out runeConf))
             {
-                RuneConfig runeConf = RuneConfig.dic[rune.runeID];
-                value += (index < runeConf.baseProps.Length ? runeConf.baseProps[index] : 0)
-                    + (index < runeConf.propGrowths.Length ? runeConf.propGrowths[index] : 0) * (rune.level - 1);
+                value += StatAt(runeConf.baseProps, index) + StatAt(runeConf.propGrowths, index) * (rune.level - 1);
             }
         }
         return value;
+    }
+
+    // A stat missing from a table's array counts as zero.
+    private static double StatAt(double[] stats, int index)
+    {
+        return index < stats.Length ? stats[index] : 0;
     }
 
     /// <summary>
