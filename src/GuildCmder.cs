@@ -86,9 +86,8 @@ class GuildCmder
         if (frame != null)
         {
             frame.SetPage(GuildFrame.EGuildPages.eFindGuild);
-            // warps[0] is read directly, so an empty array throws. A null first entry clears the
-            // search result.
-            if (warps[0] != null) {
+            // An empty answer or a null first entry clears the search result.
+            if (warps.Length > 0 && warps[0] != null) {
                 frame.SetFindGuild(warps[0]);
             }
             else

@@ -71,6 +71,11 @@ public class PropManager
         {
             AddOrUpdatePVE(pve);
         }
+        // A task the new snapshot drops is no longer claimable; the kept ones raise theirs again.
+        foreach (TaskProp task in _tasks)
+        {
+            RefreshTaskHint(task, false);
+        }
         _tasks.Clear();
         foreach (TaskWrap task in wrap.tasks)
         {
@@ -353,14 +358,22 @@ public class PropManager
             wasFinished = task.Finished;
         }
         task.Parse(wrap);
-        // The hall's quest markers follow what is claimable: raised once (a resent snapshot finds
-        // the hint already there), removed when an update leaves the task unclaimable (timed events
-        // are hinted by TaskFrame itself).
+        RefreshTaskHint(task, task.Claimable);
+        return !wasFinished && task.Finished;
+    }
+
+    /// <summary>
+    /// The hall's quest markers follow what is claimable: raised once (a repeated update finds the
+    /// hint already there), removed when the task is not claimable or leaves the model (timed
+    /// events are hinted by TaskFrame itself).
+    /// </summary>
+    private void RefreshTaskHint(TaskProp task, bool claimable)
+    {
         if (App.HintManager != null && task.Conf != null)
         {
             if (task.Conf.type == 0)
             {
-                if (!task.Claimable)
+                if (!claimable)
                 {
                     App.HintManager.RemoveFinishTaskHint(task.ID);
                 }
@@ -371,7 +384,7 @@ public class PropManager
             }
             else if (task.Conf.type == 1)
             {
-                if (!task.Claimable)
+                if (!claimable)
                 {
                     App.HintManager.RemoveFinishActivityHint(task.ID);
                 }
@@ -381,11 +394,14 @@ public class PropManager
                 }
             }
         }
-        return !wasFinished && task.Finished;
     }
 
     internal void RemoveTask(int taskID)
     {
+        foreach (TaskProp task in _tasks.FindAll(current => current.ID == taskID))
+        {
+            RefreshTaskHint(task, false);
+        }
         _tasks.RemoveAll(task => task.ID == taskID);
     }
 

@@ -46,6 +46,9 @@ public class GuildTests
             Assert.Equal("你要申请加入该公会吗？", game.Text(Msg));
             game.Run(Yes);
             Assert.Equal(13L, game.Request("joinGuild").Args[0]);
+            // No match comes as an empty answer: the result is hidden.
+            game.Run("push findGuild [[]]");
+            Assert.False(game.Find(G + "itemFindGuildItem").activeSelf);
         }
     }
 

@@ -52,12 +52,20 @@ public class TaskTests
             Assert.Contains("AwardHintFrame.ActiveFrame: title=恭喜获得, bonus types=2, counts=1000,", TestGame.Log);
             Assert.False(marker.activeSelf);
 
-            game.Run("push TaskAddOrUpdate [[{\"taskID\":3,\"progress\":10}]]");
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":2,\"progress\":5},{\"taskID\":3,\"progress\":10}]]");
+            Assert.True(marker.activeSelf);
+            // A removed task takes its marker; the other claimable quest keeps it lit.
+            game.Run("push RemoveTask [[2]]");
+            Assert.False(App.HintManager.ContainsFinishTaskHint(2));
             Assert.True(marker.activeSelf);
             // A daily reset leaves nothing to claim.
             game.Run("push TaskAddOrUpdate [[{\"taskID\":3},{\"taskID\":102}]]");
             Assert.False(marker.activeSelf);
             Assert.False(App.HintManager.ContainsFinishActivityHint(102));
+            // A snapshot that drops a claimable quest takes its marker too.
+            game.Run("push TaskAddOrUpdate [[{\"taskID\":3,\"progress\":10}]]");
+            game.Run("push FullPlayer [{\"player\":{\"uid\":100001,\"level\":25},\"tasks\":[]}]");
+            Assert.False(marker.activeSelf);
         }
     }
 
