@@ -398,11 +398,13 @@ public class PropManager
 
     internal void RemoveTask(int taskID)
     {
-        foreach (TaskProp task in _tasks.FindAll(current => current.ID == taskID))
+        // AddOrUpdateTask keeps one task per ID.
+        TaskProp task = _tasks.Find(current => current.ID == taskID);
+        if (task != null)
         {
             RefreshTaskHint(task, false);
+            _tasks.Remove(task);
         }
-        _tasks.RemoveAll(task => task.ID == taskID);
     }
 
     // PVE stages
