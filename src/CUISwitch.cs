@@ -53,12 +53,15 @@ public class CUISwitch : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Null or empty arrays are ignored, but a shorter array leaves _index unchanged and it is not
-	/// clamped.
+	/// Null or empty arrays are ignored; an index past the end of a shorter array moves to its last
+	/// value.
 	/// </summary>
 	public void SetListString(string[] values){
 		if(values != null && values.Length > 0){
 			stringValues = values;
+			if(_index >= stringValues.Length){
+				_index = stringValues.Length-1;
+			}
 		}
 	}
 

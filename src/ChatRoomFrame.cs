@@ -138,9 +138,9 @@ internal class ChatRoomFrame : BaseFrame
 
     private void Open(bool open)
     {
-        // Does nothing when already in the requested state, so no extra tween is added and no
-        // needless channel refresh happens.
-        if (open == opened) return;
+        // Does nothing when already in the requested state and position, so no extra tween is added
+        // and no needless channel refresh happens; a panel released half-dragged still moves.
+        if (open == opened && Script.OffsetObj.transform.localPosition.x == (open ? openPos.x : closePos.x)) return;
 
         UIImageButton btn = Script.BtnTalkListener.GetComponent<UIImageButton>();
         btn.normalSprite = open ? "main_liaotian2_button" : "main_liaotian_button";
@@ -370,7 +370,7 @@ internal class ChatRoomFrame : BaseFrame
         Vector3 old = Script.DragPanel.transform.localPosition;
         // Scroll so the last rows show: each row is 100 units and the first 4 fit without
         // scrolling. Example: 7 children gives 3 lines, newY = 303.59.
-        int lines = Mathf.Max(new int[] { Script.GridGrid.transform.childCount - 4 });
+        int lines = Mathf.Max(0, Script.GridGrid.transform.childCount - 4);
         float newY = lines * 100 + 3.588294f;
         Script.DragPanel.transform.localPosition = new Vector3(old.x, newY, old.z);
         // Clip centre moves opposite the panel offset so the visible window stays fixed on screen.

@@ -67,7 +67,7 @@ internal class ComposeHintFrame : BaseFrame
     /// </summary>
     public void PlayMix(int itemID)
     {
-        if (Script && _mSelectItem != null && _destItemConf != null && _mSelectItem.ID == itemID)
+        if (Script && _mSelectItem != null && _destItemConf != null && _destItemConf.mixRequreCounts.Length > 0 && _mSelectItem.ID == itemID)
         {
             Script.FragCountLabel.text = (_mSelectItem.Count < _destItemConf.mixRequreCounts[0] ? "[dc0000]" : "[96afd2]") + _mSelectItem.Count.ToString() + "[-][96afd2]/" + _destItemConf.mixRequreCounts[0];
 

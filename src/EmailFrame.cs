@@ -140,10 +140,10 @@ internal class EmailFrame : BaseFrame
         partNGUI.SetActive(false);
         // The name is "read flag_date" so the grid sorts unread first; the click below renames it
         // to mark it read.
-        go.name = (mp.IsOpened ? "1_" : "0_") + mp.SendTime.ToString("MM-dd-yyyy"); //存储专用
+        go.name = (mp.IsOpened ? "1_" : "0_") + mp.SendTime.ToString("yyyy-MM-dd"); //存储专用
         partNGUI.uiEvent.onClick = uiGo =>
         {
-            go.name = "1_" + mp.SendTime.ToString("MM-dd-yyyy");
+            go.name = "1_" + mp.SendTime.ToString("yyyy-MM-dd");
             LetterClick(mp.UID);
 
             Script.letterFrame.gridParent.repositionNow = true;

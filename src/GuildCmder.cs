@@ -46,6 +46,7 @@ class GuildCmder
     /// </summary>
     internal void updateGuildMember(GuildMemberWrap[] gmws)
     {
+        App.Prop.Guild.MyGuild.guildMemberWraps = gmws;
         GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
         if (frame != null)
         {

@@ -279,7 +279,7 @@ class GuildFrame : BaseFrame
 		item.labMemberNum.text = string.Format("({0}人)", wrap.nowNumberMember);
 		item.labDeclaration.text = wrap.declaration;
 		item.labInlevel.text = wrap.inLevel.ToString();
-		UITools.SetIconTexture(item.texIcon, "equip_1001", false);
+		UITools.SetIconTexture(item.texIcon, wrap.icon, false);
 		
 		UIImageButton btn = item.btnJoin.GetComponent<UIImageButton>();
 		UILabel label = item.btnJoin.GetComponentInChildren<UILabel>();

@@ -400,8 +400,8 @@ class HeroBagFrame : BaseFrame
         //预加载资源，加载完成之后在回调函数中切换
         m_PreLoadedCount = 3;
         // With no animation collection, only two completions are expected. The animation request
-        // is still made, so if it also completes, the counter goes below zero after the callback
-        // has run.
+        // is still made, so if it also completes, the counter goes below zero, where the callback
+        // does not run again.
         if (FigureUnitConfig.dic[hero.Conf.figureID].unitCollectionName[hero.SkinIdx] == string.Empty)
         {
             m_PreLoadedCount -= 1;
@@ -425,10 +425,9 @@ class HeroBagFrame : BaseFrame
 
     static void LoadHeroCallback(HeroProp hero, Action<HeroProp> callback)
     {
-        // Each finished load counts down; the callback runs once the count is no longer above
-        // zero.
+        // Each finished load counts down; the callback runs once, when the count reaches zero.
         m_PreLoadedCount--;
-        if (m_PreLoadedCount > 0)
+        if (m_PreLoadedCount != 0)
             return;
         callback(hero);
     }

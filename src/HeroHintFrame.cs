@@ -42,13 +42,14 @@ class HeroHintFrame : BaseFrame
         base.Refresh();
         if (Script)
         {
-            // A null Item gives no stage list, but the count text below still reads UIData.Item.
+            // A null Item gives no stage list and a held count of 0.
             int[] ids = UIData.Item != null ? UIData.Item.Conf.getPVEIDs : null;
+            int count = UIData.Item != null ? UIData.Item.Count : 0;
 
             Script.NameLabel.text = UIData.Name;
             // The held count turns red while it is below the needed amount; "/need" is left out
             // when the needed count is 0.
-            Script.CountLabel.text = "[96afd2](" + (UIData.Item.Count < UIData.NeedCount ? "[ff0000]" + UIData.Item.Count + "[-]" : UIData.Item.Count.ToString()) + (UIData.NeedCount > 0 ? "/" + UIData.NeedCount : string.Empty) + ")";
+            Script.CountLabel.text = "[96afd2](" + (count < UIData.NeedCount ? "[ff0000]" + count + "[-]" : count.ToString()) + (UIData.NeedCount > 0 ? "/" + UIData.NeedCount : string.Empty) + ")";
             ItemProp.RefreshUI(Script.ItemScript, UIData.Item);
             ItemProp.ShowCount(Script.ItemScript, false);
 

@@ -42,11 +42,10 @@ class TaskFrame : BaseFrame
 
             tutorial.Singleton<tutorial.TutorialManager>.Get().RegistUIButton(
                 Script.BackBtnListener, "task_return");
-        }
 
-        // This runs outside the Script check, so a missing frame object throws here. Refresh later
-        // replaces the title.
-        Script.LabTitleLabel.text = TextConfig.dic[8198].value;
+            // Refresh later replaces the title.
+            Script.LabTitleLabel.text = TextConfig.dic[8198].value;
+        }
 
 
         base.Init();
@@ -250,12 +249,12 @@ class TaskFrame : BaseFrame
         if (prop.Progress >= prop.Conf.conditionParam1 && prop.Conf.type!=2 || (prop.Conf.type == 2 && App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay))
         {
             // A name prefix of "0" sorts claimable rows before "1" rows in the sorted grid. For
-            // example, row 3 becomes "03" or "13".
-            go.name = "0" + finger.ToString();
+            // example, row 3 becomes "0003" or "1003"; the padding keeps row 10 after row 2.
+            go.name = "0" + finger.ToString("D3");
         }
         else
         {
-            go.name = "1" + finger.ToString();
+            go.name = "1" + finger.ToString("D3");
         }
 
         FillTaskItem(taskScriptList[finger], prop);
@@ -396,7 +395,7 @@ class TaskFrame : BaseFrame
         
 
 		//前往
-        NGUITools.SetActive(item.BtnGoListener.gameObject, prop.Conf.type == 1);
+        NGUITools.SetActive(item.BtnGoListener.gameObject, prop.Conf.type == 1 && !complete);
         
         if (!complete)
 		{
@@ -415,8 +414,7 @@ class TaskFrame : BaseFrame
 
         if (!complete)
         {
-           // Assigned only while incomplete. A complete row keeps whatever handler the pooled
-           // button had before, but the button is visible only for type 1.
+           // Assigned only while incomplete, the only time the button is visible.
            item.BtnGoListener.onClick = (GameObject go) =>
             {
                 if (prop.Conf.refUI != 0)

@@ -96,6 +96,9 @@ public class GuildTests
 
             game.Run("push updateGuild [[" + Guild(0, "").Replace("d1", "d2") + "]]");
             Assert.Equal("d2", game.Text(G + "labGuildInfoDeclare"));
+            game.Run("push updateGuildMember [[" + Member(100001, "刘备", 25, 0, 1, "") + Member(600, "黄忠", 40, 2, 1, "").TrimEnd(',') + "]]");
+            Assert.Equal("黄忠", game.Text(Members + "2/labName"));
+            Assert.DoesNotContain("(Clone)#3", game.Show(G + "gridGuildInfoMember"));
         }
     }
 

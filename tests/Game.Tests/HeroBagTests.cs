@@ -52,6 +52,10 @@ public class HeroBagTests
             Assert.Equal("黄巾之乱", game.Text("UIRoot/HeroHintFrame/PVEHintScript0/NameLabel"));
             Assert.Equal("虎牢关", game.Text("UIRoot/HeroHintFrame/PVEHintScript1/NameLabel"));
             Assert.Equal("桃园结义（精英）", game.Text("UIRoot/HeroHintFrame/PVEHintScript2/NameLabel"));
+            // With no item the popup counts none held.
+            HeroHintFrame.ActiveFrame("诸葛亮", null, 50);
+            game.Run("tick");
+            Assert.Equal("[96afd2]([ff0000]0[-]/50)", game.Text("UIRoot/HeroHintFrame/CountLabel"));
         }
     }
 

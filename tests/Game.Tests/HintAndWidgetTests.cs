@@ -49,6 +49,11 @@ public class HintAndWidgetTests
         Assert.Equal(1, picker.Index);
         picker.SetIndex(3);
         Assert.Equal("b", picker.labText.text);
+        // A shorter list moves an index past its end to its last value.
+        picker.SetIndex(2);
+        picker.SetListString(new string[] { "x", "y" });
+        picker.UpdateText();
+        Assert.Equal("y", picker.labText.text);
 
         CUICheckSwitch toggle = new GameObject("check").AddComponent<CUICheckSwitch>();
         Player.Tick();
