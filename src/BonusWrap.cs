@@ -54,23 +54,23 @@ internal class BonusWrap : Wrapper {
         }
     }
     public override void Decode(Packet pack) {
-        bonusTypes = new int[(int)pack.GetShort()];
+        bonusTypes = new int[pack.GetShort()];
         for (int i = 0; i < bonusTypes.Length; i++) {
             bonusTypes[i] = pack.GetInt();
         }
-        bonusCounts = new int[(int)pack.GetShort()];
+        bonusCounts = new int[pack.GetShort()];
         for (int i = 0; i < bonusCounts.Length; i++) {
             bonusCounts[i] = pack.GetInt();
         }
-        itemIDs = new int[(int)pack.GetShort()];
+        itemIDs = new int[pack.GetShort()];
         for (int i = 0; i < itemIDs.Length; i++) {
             itemIDs[i] = pack.GetInt();
         }
-        itemCounts = new int[(int)pack.GetShort()];
+        itemCounts = new int[pack.GetShort()];
         for (int i = 0; i < itemCounts.Length; i++) {
             itemCounts[i] = pack.GetInt();
         }
-        heroIDs = new int[(int)pack.GetShort()];
+        heroIDs = new int[pack.GetShort()];
         for (int i = 0; i < heroIDs.Length; i++) {
             heroIDs[i] = pack.GetInt();
         }

@@ -45,13 +45,13 @@ internal class BossBattleReport : Wrapper {
         bossHP = pack.GetDouble();
         isWin = pack.GetBool();
         // A count of zero gives an empty array and no element reads.
-        reportSkills = new BattleReportSkill[(int)pack.GetShort()];
+        reportSkills = new BattleReportSkill[pack.GetShort()];
         for (int i = 0; i < reportSkills.Length; i++) {
             BattleReportSkill skill = new BattleReportSkill();
             skill.Decode(pack);
             reportSkills[i] = skill;
         }
-        reportEffect = new BattleReportEffect[(int)pack.GetShort()];
+        reportEffect = new BattleReportEffect[pack.GetShort()];
         for (int i = 0; i < reportEffect.Length; i++) {
             BattleReportEffect effect = new BattleReportEffect();
             effect.Decode(pack);

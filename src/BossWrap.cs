@@ -49,7 +49,7 @@ internal class BossWrap : Wrapper {
         bossStarted = pack.GetBool();
         killer = new BossDamWrap();
         killer.Decode(pack);
-        topTen = new BossDamWrap[(int)pack.GetShort()];
+        topTen = new BossDamWrap[pack.GetShort()];
         for (int i = 0; i < topTen.Length; i++) {
             BossDamWrap entry = new BossDamWrap();
             entry.Decode(pack);

@@ -82,7 +82,7 @@ internal class CampTeamWrap : Wrapper {
         name = pack.GetString();
         icon = pack.GetString();
         // Decoded arrays are never null. Missing data comes back as empty arrays.
-        heros = new HeroWrap[(int)pack.GetShort()];
+        heros = new HeroWrap[pack.GetShort()];
         for (int i = 0; i < heros.Length; i++) {
             HeroWrap hero = new HeroWrap();
             hero.Decode(pack);
@@ -90,23 +90,23 @@ internal class CampTeamWrap : Wrapper {
         }
         cleared = pack.GetBool();
         bonusGotten = pack.GetBool();
-        awardIDs = new int[(int)pack.GetShort()];
+        awardIDs = new int[pack.GetShort()];
         for (int i = 0; i < awardIDs.Length; i++) {
             awardIDs[i] = pack.GetInt();
         }
-        awardCounts = new int[(int)pack.GetShort()];
+        awardCounts = new int[pack.GetShort()];
         for (int i = 0; i < awardCounts.Length; i++) {
             awardCounts[i] = pack.GetInt();
         }
-        itemIDs = new int[(int)pack.GetShort()];
+        itemIDs = new int[pack.GetShort()];
         for (int i = 0; i < itemIDs.Length; i++) {
             itemIDs[i] = pack.GetInt();
         }
-        itemCounts = new int[(int)pack.GetShort()];
+        itemCounts = new int[pack.GetShort()];
         for (int i = 0; i < itemCounts.Length; i++) {
             itemCounts[i] = pack.GetInt();
         }
-        awardHeroIDs = new int[(int)pack.GetShort()];
+        awardHeroIDs = new int[pack.GetShort()];
         for (int i = 0; i < awardHeroIDs.Length; i++) {
             awardHeroIDs[i] = pack.GetInt();
         }

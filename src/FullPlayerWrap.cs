@@ -155,81 +155,81 @@ internal class FullPlayerWrap : Wrapper {
         player = new PlayerWrap();
         player.Decode(pack);
         // A zero count creates an empty array and reads nothing for that section.
-        heros = new HeroWrap[(int)pack.GetShort()];
+        heros = new HeroWrap[pack.GetShort()];
         for (int i = 0; i < heros.Length; i++) {
             HeroWrap hero = new HeroWrap();
             hero.Decode(pack);
             heros[i] = hero;
         }
-        items = new ItemWrap[(int)pack.GetShort()];
+        items = new ItemWrap[pack.GetShort()];
         for (int i = 0; i < items.Length; i++) {
             ItemWrap item = new ItemWrap();
             item.Decode(pack);
             items[i] = item;
         }
-        pveGroups = new PVEGroupWrap[(int)pack.GetShort()];
+        pveGroups = new PVEGroupWrap[pack.GetShort()];
         for (int i = 0; i < pveGroups.Length; i++) {
             PVEGroupWrap pveGroup = new PVEGroupWrap();
             pveGroup.Decode(pack);
             pveGroups[i] = pveGroup;
         }
-        tasks = new TaskWrap[(int)pack.GetShort()];
+        tasks = new TaskWrap[pack.GetShort()];
         for (int i = 0; i < tasks.Length; i++) {
             TaskWrap task = new TaskWrap();
             task.Decode(pack);
             tasks[i] = task;
         }
-        teams = new TeamWrap[(int)pack.GetShort()];
+        teams = new TeamWrap[pack.GetShort()];
         for (int i = 0; i < teams.Length; i++) {
             TeamWrap team = new TeamWrap();
             team.Decode(pack);
             teams[i] = team;
         }
-        mails = new MailWrap[(int)pack.GetShort()];
+        mails = new MailWrap[pack.GetShort()];
         for (int i = 0; i < mails.Length; i++) {
             MailWrap mail = new MailWrap();
             mail.Decode(pack);
             mails[i] = mail;
         }
-        gachas = new GachaWrap[(int)pack.GetShort()];
+        gachas = new GachaWrap[pack.GetShort()];
         for (int i = 0; i < gachas.Length; i++) {
             GachaWrap gacha = new GachaWrap();
             gacha.Decode(pack);
             gachas[i] = gacha;
         }
-        pvpReports = new BattleReportInfo[(int)pack.GetShort()];
+        pvpReports = new BattleReportInfo[pack.GetShort()];
         for (int i = 0; i < pvpReports.Length; i++) {
             BattleReportInfo report = new BattleReportInfo();
             report.Decode(pack);
             pvpReports[i] = report;
         }
-        shops = new ShopWrap[(int)pack.GetShort()];
+        shops = new ShopWrap[pack.GetShort()];
         for (int i = 0; i < shops.Length; i++) {
             ShopWrap shop = new ShopWrap();
             shop.Decode(pack);
             shops[i] = shop;
         }
-        campTeams = new CampTeamWrap[(int)pack.GetShort()];
+        campTeams = new CampTeamWrap[pack.GetShort()];
         for (int i = 0; i < campTeams.Length; i++) {
             CampTeamWrap campTeam = new CampTeamWrap();
             campTeam.Decode(pack);
             campTeams[i] = campTeam;
         }
-        rechargedIDs = new int[(int)pack.GetShort()];
+        rechargedIDs = new int[pack.GetShort()];
         for (int i = 0; i < rechargedIDs.Length; i++) {
             rechargedIDs[i] = pack.GetInt();
         }
-        rechargedAmounts = new int[(int)pack.GetShort()];
+        rechargedAmounts = new int[pack.GetShort()];
         for (int i = 0; i < rechargedAmounts.Length; i++) {
             rechargedAmounts[i] = pack.GetInt();
         }
-        runes = new RuneWrap[(int)pack.GetShort()];
+        runes = new RuneWrap[pack.GetShort()];
         for (int i = 0; i < runes.Length; i++) {
             RuneWrap rune = new RuneWrap();
             rune.Decode(pack);
             runes[i] = rune;
         }
-        castingRunes = new RuneWrap[(int)pack.GetShort()];
+        castingRunes = new RuneWrap[pack.GetShort()];
         for (int i = 0; i < castingRunes.Length; i++) {
             RuneWrap castingRune = new RuneWrap();
             castingRune.Decode(pack);

@@ -66,27 +66,27 @@ internal class GachaResultWrap : Wrapper {
     }
     public override void Decode(Packet pack) {
         // Each array is rebuilt from its own count, so an empty draw decodes to six empty arrays.
-        awardTypes = new int[(int)pack.GetShort()];
+        awardTypes = new int[pack.GetShort()];
         for (int i = 0; i < awardTypes.Length; i++) {
             awardTypes[i] = pack.GetInt();
         }
-        awardCounts = new int[(int)pack.GetShort()];
+        awardCounts = new int[pack.GetShort()];
         for (int i = 0; i < awardCounts.Length; i++) {
             awardCounts[i] = pack.GetInt();
         }
-        awardItems = new int[(int)pack.GetShort()];
+        awardItems = new int[pack.GetShort()];
         for (int i = 0; i < awardItems.Length; i++) {
             awardItems[i] = pack.GetInt();
         }
-        awardItemCounts = new int[(int)pack.GetShort()];
+        awardItemCounts = new int[pack.GetShort()];
         for (int i = 0; i < awardItemCounts.Length; i++) {
             awardItemCounts[i] = pack.GetInt();
         }
-        awardHeros = new int[(int)pack.GetShort()];
+        awardHeros = new int[pack.GetShort()];
         for (int i = 0; i < awardHeros.Length; i++) {
             awardHeros[i] = pack.GetInt();
         }
-        awardHeroExist = new bool[(int)pack.GetShort()];
+        awardHeroExist = new bool[pack.GetShort()];
         for (int i = 0; i < awardHeroExist.Length; i++) {
             awardHeroExist[i] = pack.GetBool();
         }

@@ -77,16 +77,16 @@ internal class GuildMemberWrap : Wrapper {
         playerName = pack.GetString();
         position = pack.GetInt();
         lastLoginTime = pack.GetLong();
-        activity = new int[(int)pack.GetShort()];
+        activity = new int[pack.GetShort()];
         for (int i = 0; i < activity.Length; i++) {
             activity[i] = pack.GetInt();
         }
         teamDareTimes = pack.GetInt();
-        getAwardType = new int[(int)pack.GetShort()];
+        getAwardType = new int[pack.GetShort()];
         for (int i = 0; i < getAwardType.Length; i++) {
             getAwardType[i] = pack.GetInt();
         }
-        getAwardCount = new int[(int)pack.GetShort()];
+        getAwardCount = new int[pack.GetShort()];
         for (int i = 0; i < getAwardCount.Length; i++) {
             getAwardCount[i] = pack.GetInt();
         }

@@ -78,19 +78,19 @@ internal class GuildWrap : Wrapper {
         numberMember = pack.GetInt();
         systime = pack.GetLong();
         // After decoding, all three lists are non-null, and are empty when their counts are zero.
-        guildLogWraps = new GuildLogWrap[(int)pack.GetShort()];
+        guildLogWraps = new GuildLogWrap[pack.GetShort()];
         for (int i = 0; i < guildLogWraps.Length; i++) {
             GuildLogWrap log = new GuildLogWrap();
             log.Decode(pack);
             guildLogWraps[i] = log;
         }
-        guildMemberWraps = new GuildMemberWrap[(int)pack.GetShort()];
+        guildMemberWraps = new GuildMemberWrap[pack.GetShort()];
         for (int i = 0; i < guildMemberWraps.Length; i++) {
             GuildMemberWrap member = new GuildMemberWrap();
             member.Decode(pack);
             guildMemberWraps[i] = member;
         }
-        guildMercenaryWraps = new GuildMercenaryWrap[(int)pack.GetShort()];
+        guildMercenaryWraps = new GuildMercenaryWrap[pack.GetShort()];
         for (int i = 0; i < guildMercenaryWraps.Length; i++) {
             GuildMercenaryWrap mercenary = new GuildMercenaryWrap();
             mercenary.Decode(pack);

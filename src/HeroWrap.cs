@@ -86,25 +86,25 @@ internal class HeroWrap : Wrapper {
         create_time = pack.GetLong();
         star = pack.GetInt();
         grade = pack.GetInt();
-        equipIDs = new int[(int)pack.GetShort()];
+        equipIDs = new int[pack.GetShort()];
         for (int i = 0; i < equipIDs.Length; i++) {
             equipIDs[i] = pack.GetInt();
         }
-        equipExps = new int[(int)pack.GetShort()];
+        equipExps = new int[pack.GetShort()];
         for (int i = 0; i < equipExps.Length; i++) {
             equipExps[i] = pack.GetInt();
         }
-        skillIDs = new int[(int)pack.GetShort()];
+        skillIDs = new int[pack.GetShort()];
         for (int i = 0; i < skillIDs.Length; i++) {
             skillIDs[i] = pack.GetInt();
         }
-        skillLvs = new int[(int)pack.GetShort()];
+        skillLvs = new int[pack.GetShort()];
         for (int i = 0; i < skillLvs.Length; i++) {
             skillLvs[i] = pack.GetInt();
         }
         campHP = pack.GetDouble();
         campEP = pack.GetDouble();
-        runeWraps = new RuneWrap[(int)pack.GetShort()];
+        runeWraps = new RuneWrap[pack.GetShort()];
         for (int i = 0; i < runeWraps.Length; i++) {
             RuneWrap rune = new RuneWrap();
             rune.Decode(pack);

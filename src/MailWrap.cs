@@ -63,19 +63,19 @@ internal class MailWrap : Wrapper {
         content = pack.GetString();
         sendTime = pack.GetLong();
         opened = pack.GetBool();
-        awardIDs = new int[(int)pack.GetShort()];
+        awardIDs = new int[pack.GetShort()];
         for (int i = 0; i < awardIDs.Length; i++) {
             awardIDs[i] = pack.GetInt();
         }
-        awardCounts = new int[(int)pack.GetShort()];
+        awardCounts = new int[pack.GetShort()];
         for (int i = 0; i < awardCounts.Length; i++) {
             awardCounts[i] = pack.GetInt();
         }
-        itemIDs = new int[(int)pack.GetShort()];
+        itemIDs = new int[pack.GetShort()];
         for (int i = 0; i < itemIDs.Length; i++) {
             itemIDs[i] = pack.GetInt();
         }
-        itemCounts = new int[(int)pack.GetShort()];
+        itemCounts = new int[pack.GetShort()];
         for (int i = 0; i < itemCounts.Length; i++) {
             itemCounts[i] = pack.GetInt();
         }

@@ -65,12 +65,12 @@ internal class PlayerWrap : Wrapper {
         vigor = pack.GetInt();
         chatCount = pack.GetInt();
         guildUID = pack.GetLong();
-        applyForGuildUids = new long[(int)pack.GetShort()];
+        applyForGuildUids = new long[pack.GetShort()];
         for (int i = 0; i < applyForGuildUids.Length; i++) {
             applyForGuildUids[i] = pack.GetLong();
         }
         worshipTimes = pack.GetInt();
-        worshipedUids = new long[(int)pack.GetShort()];
+        worshipedUids = new long[pack.GetShort()];
         for (int i = 0; i < worshipedUids.Length; i++) {
             worshipedUids[i] = pack.GetLong();
         }

@@ -23,7 +23,7 @@ internal class ShopWrap : Wrapper {
     public override void Decode(Packet pack) {
         shopID = pack.GetInt();
         opened = pack.GetBool();
-        goods = new CommodityWrap[(int)pack.GetShort()];
+        goods = new CommodityWrap[pack.GetShort()];
         for (int i = 0; i < goods.Length; i++) {
             CommodityWrap commodity = new CommodityWrap();
             commodity.Decode(pack);

@@ -19,7 +19,7 @@ internal class TeamWrap : Wrapper {
     }
     public override void Decode(Packet pack) {
         teamID = pack.GetInt();
-        heros = new HeroWrap[(int)pack.GetShort()];
+        heros = new HeroWrap[pack.GetShort()];
         for (int i = 0; i < heros.Length; i++) {
             HeroWrap hero = new HeroWrap();
             hero.Decode(pack);
