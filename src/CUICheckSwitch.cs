@@ -19,10 +19,10 @@ public class CUICheckSwitch : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		UIEventListener l = checkBox.GetComponent<UIEventListener>();
+		UIEventListener listener = checkBox.GetComponent<UIEventListener>();
 		// With no listener on the checkbox, clicks never flip the state.
-		if(l){
-			l.onClick = 
+		if(listener){
+			listener.onClick = 
 				(GameObject go)=>
 			{
 				_check = !_check;

@@ -18,7 +18,7 @@ public class CUISwitch : MonoBehaviour {
 	public string[] stringValues = new string[1]{"value"};
 	// Use this for initialization
 	void Start () {
-		if((stringValues == null))
+		if(stringValues == null)
 		{
 			stringValues = new string[1]{"value"};
 			_index = 0;

@@ -179,11 +179,11 @@ internal class EmailFrame : BaseFrame
         int cnt = App.Prop.Mails.Count;
         for (int i = 0; i < cnt; ++i)
         {
-            MailProp m = App.Prop.Mails[i];
-            EmailPartNGUI uiMail = uiMails.ContainsKey(m.UID) ? uiMails[m.UID] : null;
+            MailProp mail = App.Prop.Mails[i];
+            EmailPartNGUI uiMail = uiMails.ContainsKey(mail.UID) ? uiMails[mail.UID] : null;
             if (uiMail == null)
             {
-                AddMail(m);
+                AddMail(mail);
             }
         }
 
@@ -193,8 +193,7 @@ internal class EmailFrame : BaseFrame
 
         foreach (var kv in uiMails)
         {
-            var key = kv.Key;
-            MailProp mail = App.Prop.GetMailByID(key);
+            MailProp mail = App.Prop.GetMailByID(kv.Key);
             if (mail == null)
             {
                 delUIs.Add(kv.Key);
@@ -230,10 +229,10 @@ internal class EmailFrame : BaseFrame
 
             //1.整理重复的物品
             List<GameObject> list = new List<GameObject>();
-            Transform trans = Script.paperFrame.gridCrossNums.transform;
-            for (int i = 0; i < trans.transform.childCount; ++i)
+            Transform crossNumsTransform = Script.paperFrame.gridCrossNums.transform;
+            for (int i = 0; i < crossNumsTransform.transform.childCount; ++i)
             {
-                Transform child = trans.transform.GetChild(i);
+                Transform child = crossNumsTransform.transform.GetChild(i);
                 list.Add(child.gameObject);
             }
             foreach (GameObject temp in list)
@@ -255,14 +254,14 @@ internal class EmailFrame : BaseFrame
                 // Tracked so closing the paper can destroy them.
                 freeCrossNumItem.Add(obj);
                 SysUtil.ClearUIEventListenerDelegate(obj);
-                EmailPartAttachNGUI nEP = obj.GetComponent<EmailPartAttachNGUI>();
-                nEP.lableNum.text = "x" + awnum;
+                EmailPartAttachNGUI attachPart = obj.GetComponent<EmailPartAttachNGUI>();
+                attachPart.lableNum.text = "x" + awnum;
                 string path = AwardTypes.dic[awid].icon;
-                nEP.widgetObj.GetComponent<UISprite>().spriteName = path;
-                nEP.widgetObj.GetComponent<UISprite>().MakePixelPerfect();
-                nEP.transform.parent = trans;
-                nEP.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
-                nEP.transform.localPosition = Vector3.zero;
+                attachPart.widgetObj.GetComponent<UISprite>().spriteName = path;
+                attachPart.widgetObj.GetComponent<UISprite>().MakePixelPerfect();
+                attachPart.transform.parent = crossNumsTransform;
+                attachPart.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
+                attachPart.transform.localPosition = Vector3.zero;
                 NGUITools.SetActive(obj, true);
             }
             Script.paperFrame.gridCrossNums.repositionNow = true;
@@ -272,15 +271,15 @@ internal class EmailFrame : BaseFrame
 
 
 
-            Transform trans1 = Script.paperFrame.gridSmallNums.transform;
+            Transform smallNumsTransform = Script.paperFrame.gridSmallNums.transform;
             // The item grid is placed under the reward rows with 15 units spacing.
-            trans1.localPosition = new Vector3(trans1.localPosition.x, trans.localPosition.y - Script.paperFrame.gridCrossNums.cellHeight * nowMail.AwardIDs.Length - 15, trans1.localPosition.z);
+            smallNumsTransform.localPosition = new Vector3(smallNumsTransform.localPosition.x, crossNumsTransform.localPosition.y - Script.paperFrame.gridCrossNums.cellHeight * nowMail.AwardIDs.Length - 15, smallNumsTransform.localPosition.z);
             //2.整理重复的物品
             list.Clear();
 
-            for (int i = 0; i < trans1.transform.childCount; ++i)
+            for (int i = 0; i < smallNumsTransform.transform.childCount; ++i)
             {
-                Transform child = trans1.transform.GetChild(i);
+                Transform child = smallNumsTransform.transform.GetChild(i);
                 list.Add(child.gameObject);
             }
             foreach (GameObject temp in list)
@@ -302,14 +301,14 @@ internal class EmailFrame : BaseFrame
                 GameObject obj = UnityFramework.Runtime.UFRuntime.Instantiate(Script.paperFrame.attachItemSmallNum.gameObject, true);
                 freeSmallNumItem.Add(obj);
                 SysUtil.ClearUIEventListenerDelegate(obj);
-                EmailPartAttachNGUI nEP = obj.GetComponent<EmailPartAttachNGUI>();
+                EmailPartAttachNGUI attachPart = obj.GetComponent<EmailPartAttachNGUI>();
 
-                ItemIconScript obs = nEP.widgetObj.GetComponent<ItemIconScript>();
-                ItemProp.RefreshUI(obs, ItemConfig.dic[itid]);
-                nEP.lableNum.text = "x" + itnum;
-                nEP.transform.parent = Script.paperFrame.gridSmallNums.transform;
-                nEP.transform.localScale = Vector3.one;
-                nEP.transform.localPosition = Vector3.zero;
+                ItemIconScript iconScript = attachPart.widgetObj.GetComponent<ItemIconScript>();
+                ItemProp.RefreshUI(iconScript, ItemConfig.dic[itid]);
+                attachPart.lableNum.text = "x" + itnum;
+                attachPart.transform.parent = Script.paperFrame.gridSmallNums.transform;
+                attachPart.transform.localScale = Vector3.one;
+                attachPart.transform.localPosition = Vector3.zero;
                 NGUITools.SetActive(obj, true);
             }
             Script.paperFrame.gridSmallNums.repositionNow = true;

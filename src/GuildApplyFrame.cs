@@ -80,25 +80,25 @@ class GuildApplyFrame : BaseFrame
 		if(Script.itemMember.activeSelf)
 			Script.itemMember.SetActive(false);
 			
-		foreach (var item in App.Prop.Guild.MyGuild.guildMemberWraps) {
+		foreach (var member in App.Prop.Guild.MyGuild.guildMemberWraps) {
 			// Status 1 marks an accepted member; every other status is listed here as an
 			// applicant.
-			if (item.status != 1) {
+			if (member.status != (int)GuildProp.EMemberStatus.eApproved) {
 				GameObject go = NGUITools.AddChild(Script.gridMemberList.gameObject, Script.itemMember);
 				go.SetActive(true);
-				GuildMemberItemLongNGUI script = go.GetComponent<GuildMemberItemLongNGUI>();
-				GuildProp.UpdateMemberItem(script, item);
+				GuildMemberItemLongNGUI memberItem = go.GetComponent<GuildMemberItemLongNGUI>();
+				GuildProp.UpdateMemberItem(memberItem, member);
 				// The UID is copied to a local so each button's closure keeps its own row's
 				// player.
-				var uid = item.playerUID;
-				script.btnOKListener.onClick = (obj) => {
-					ReviewMember(uid, 1);
+				var uid = member.playerUID;
+				memberItem.btnOKListener.onClick = (obj) => {
+					ReviewMember(uid, (int)GuildProp.EMemberStatus.eApproved);
 				};
-				script.btnCancelListener.onClick = (obj) => {
-					ReviewMember(uid, 2);
+				memberItem.btnCancelListener.onClick = (obj) => {
+					ReviewMember(uid, (int)GuildProp.EMemberStatus.eRejected);
 				};
 				
-				_listItems.Add(script);
+				_listItems.Add(memberItem);
 			}
 		}
 		Script.gridMemberList.Reposition();

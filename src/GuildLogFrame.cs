@@ -89,11 +89,11 @@ class GuildLogFrame : BaseFrame
 	void MakeLog()
 	{
 		// Copied into a separate list so sorting does not reorder the guild's own array.
-		GuildLogWrap[] log = App.Prop.Guild.MyGuild.guildLogWraps;
+		GuildLogWrap[] guildLogs = App.Prop.Guild.MyGuild.guildLogWraps;
 		_logs.Clear();
-		for (int i=0; i<log.Length; ++i)
+		for (int i=0; i<guildLogs.Length; ++i)
 		{
-			_logs.Add (log[i]);
+			_logs.Add (guildLogs[i]);
 		}
 		_logs.Sort(CompareLogByTime);
 	}
@@ -198,10 +198,10 @@ class GuildLogFrame : BaseFrame
 	{
 		// Compares by sign instead of returning the difference, which would overflow when cast to
 		// int for large time gaps.
-		long value = x.systime - y.systime;
-		if (value > 0) {
+		long difference = x.systime - y.systime;
+		if (difference > 0) {
 			return 1;
-		} else if (value < 0) {
+		} else if (difference < 0) {
 			return -1;
 		}
 		return 0;

@@ -29,7 +29,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                     delegate
                     {
                         // Position 0 is leader, so this hands leadership to the selected member.
-                        App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, 0);
+                        App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eMaster);
                         // Each action re-requests the guild so the member list reflects the
                         // change.
                         App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
@@ -39,12 +39,12 @@ internal class GuildMemberOptionFrame : BaseFrame
             Script.btnPromToOldListener.onClick = delegate
             {
                 // An elder (1) is demoted to member (2); anyone else is promoted to elder (1).
-                if (MemberWarp.position == 1)
+                if (MemberWarp.position == (int)GuildProp.EGuildPosition.eElder)
                 {
                     MsgFrame.ActiveYesNo("确定要罢免长老？",
                         delegate
                         {
-                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, 2);
+                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eMember);
                             App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
                             App.UI.DeActive(ID);
                         });
@@ -54,7 +54,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                     MsgFrame.ActiveYesNo("确定要提升为长老？",
                         delegate
                         {
-                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, 1);
+                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eElder);
                             App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
                             App.UI.DeActive(ID);
                         });
@@ -97,11 +97,11 @@ internal class GuildMemberOptionFrame : BaseFrame
             {
                 switch (me.position)
                 {
-                    case 0:
+                    case (int)GuildProp.EGuildPosition.eMaster:
                         //会长
                         Script.btnPramToMasterListener.GetComponent<UIImageButton>().isEnabled = true;
                         Script.btnPromToOldListener.GetComponent<UIImageButton>().isEnabled = true;
-                        if (MemberWarp.position == 1)
+                        if (MemberWarp.position == (int)GuildProp.EGuildPosition.eElder)
                         {
                             //长老
                             Script.btnPromToOldListener.GetComponentInChildren<UILabel>().text = "罢免长老";
@@ -114,14 +114,14 @@ internal class GuildMemberOptionFrame : BaseFrame
                         break;
                     // An elder may kick only plain members (position 2), never the leader or
                     // another elder.
-                    case 1:
+                    case (int)GuildProp.EGuildPosition.eElder:
                         //长老
-                        if (MemberWarp.position == 2)
+                        if (MemberWarp.position == (int)GuildProp.EGuildPosition.eMember)
                         {
                             Script.btnKickListener.GetComponent<UIImageButton>().isEnabled = true;
                         }
                         break;
-                    case 2:
+                    case (int)GuildProp.EGuildPosition.eMember:
                         //成员
                         break;
                 }

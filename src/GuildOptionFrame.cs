@@ -64,7 +64,7 @@ internal class GuildOptionFrame : BaseFrame
 
             switch (App.Prop.Guild.MeInGuild.position)
             {
-                case 0:
+                case (int)GuildProp.EGuildPosition.eMaster:
                     //会长
                     Script.btnChangDeclareListener.gameObject.SetActive(true);
                     Script.btnGuildSettingListener.gameObject.SetActive(true);
@@ -76,7 +76,7 @@ internal class GuildOptionFrame : BaseFrame
                     // OnClickOutGuild.
                     Script.btnOutGuildListener.GetComponentInChildren<UILabel>().text = "解散公会";
                     break;
-                case 1:
+                case (int)GuildProp.EGuildPosition.eElder:
                     //长老
                     Script.btnJoinApplyListener.gameObject.SetActive(true);
                     Script.btnLootManageListener.gameObject.SetActive(true);
@@ -84,7 +84,7 @@ internal class GuildOptionFrame : BaseFrame
                     Script.btnOutGuildListener.gameObject.SetActive(true);
                     Script.btnOutGuildListener.GetComponentInChildren<UILabel>().text = "退出公会";
                     break;
-                case 2:
+                case (int)GuildProp.EGuildPosition.eMember:
                     //成员
                     Script.btnOutGuildListener.gameObject.SetActive(true);
                     Script.btnOutGuildListener.GetComponentInChildren<UILabel>().text = "退出公会";
@@ -123,7 +123,7 @@ internal class GuildOptionFrame : BaseFrame
     /// </summary>
     public void OnClickOutGuild(GameObject go)
     {
-        if (App.Prop.Guild.MeInGuild.position == 0)
+        if (App.Prop.Guild.MeInGuild.position == (int)GuildProp.EGuildPosition.eMaster)
         {
             MsgFrame.ActiveYesNo("您确定要解散公会吗？",
                 delegate

@@ -55,11 +55,11 @@ internal class GuildProp
 			// cached earlier.
 			if (App.Prop.Player.GuildStatus)
 			{
-				foreach (GuildWrap current in this._guilds)
+				foreach (GuildWrap guild in this._guilds)
 				{
-					if (current.uid == App.Prop.Player.GuildUID)
+					if (guild.uid == App.Prop.Player.GuildUID)
 					{
-						this._myGuild = current;
+						this._myGuild = guild;
 						break;
 					}
 				}
@@ -81,11 +81,11 @@ internal class GuildProp
 			}
 			if (App.Prop.Player.GuildStatus)
 			{
-				foreach (GuildMemberWrap current in this.MyGuild.guildMemberWraps)
+				foreach (GuildMemberWrap member in this.MyGuild.guildMemberWraps)
 				{
-					if (current.playerUID == App.Prop.Player.UID)
+					if (member.playerUID == App.Prop.Player.UID)
 					{
-						return current;
+						return member;
 					}
 				}
 			}
@@ -98,11 +98,9 @@ internal class GuildProp
 		// The list is replaced wholesale; the cached MyGuild is not cleared and can still point at
 		// a wrap from the old list.
 		this._guilds.Clear();
-		GuildWrap[] array = wraps;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < wraps.Length; i++)
 		{
-			GuildWrap item = array[i];
-			this._guilds.Add(item);
+			this._guilds.Add(wraps[i]);
 		}
 		App.Prop.Player.ApplyForGuildUids = applyGuildIDs;
 	}
@@ -114,8 +112,7 @@ internal class GuildProp
 			long[] applyForGuildUids = App.Prop.Player.ApplyForGuildUids;
 			for (int i = 0; i < applyForGuildUids.Length; i++)
 			{
-				long num = applyForGuildUids[i];
-				if (num == guildUID)
+				if (applyForGuildUids[i] == guildUID)
 				{
 					return true;
 				}
@@ -137,11 +134,11 @@ internal class GuildProp
 		this._myGuild = null;
 		if (App.Prop.Player.GuildStatus)
 		{
-			foreach (GuildWrap current in this._guilds)
+			foreach (GuildWrap guild in this._guilds)
 			{
-				if (current.uid == App.Prop.Player.GuildUID)
+				if (guild.uid == App.Prop.Player.GuildUID)
 				{
-					this._myGuild = current;
+					this._myGuild = guild;
 					break;
 				}
 			}
@@ -154,12 +151,12 @@ internal class GuildProp
 	/// </summary>
 	public static int CalcMemberActivity(GuildMemberWrap member, int days)
 	{
-		int num = 0;
+		int total = 0;
 		for (int i = 0; i < member.activity.Length && i < days; i++)
 		{
-			num += member.activity[i];
+			total += member.activity[i];
 		}
-		return num;
+		return total;
 	}
 
 	public static void UpdateMemberItem(GuildMemberItemLongNGUI item, GuildMemberWrap member)
@@ -170,22 +167,22 @@ internal class GuildProp
 		// Status 2 means rejected: both buttons are made transparent and hidden and the status
 		// label is shown. Status 0 (not yet approved) shows both buttons. Any other status leaves
 		// the row as it was.
-		if (member.status == 2)
+		if (member.status == (int)EMemberStatus.eRejected)
 		{
-			((Component)item.btnOKListener).GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 0f);
-			((Component)item.btnCancelListener).GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 0f);
-			NGUITools.SetActive(((Component)item.btnOKListener).gameObject, false);
-			NGUITools.SetActive(((Component)item.btnCancelListener).gameObject, false);
-			((Component)item.labStatus).gameObject.SetActive(true);
+			item.btnOKListener.GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 0f);
+			item.btnCancelListener.GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 0f);
+			NGUITools.SetActive(item.btnOKListener.gameObject, false);
+			NGUITools.SetActive(item.btnCancelListener.gameObject, false);
+			item.labStatus.gameObject.SetActive(true);
 			item.labStatus.text = "已拒绝";
 		}
-		else if (member.status == 0)
+		else if (member.status == (int)EMemberStatus.eNonApprove)
 		{
-			NGUITools.SetActive(((Component)item.btnOKListener).gameObject, true);
-			NGUITools.SetActive(((Component)item.btnCancelListener).gameObject, true);
-			((Component)item.btnOKListener).GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 1f);
-			((Component)item.btnCancelListener).GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 1f);
-			((Component)item.labStatus).gameObject.SetActive(false);
+			NGUITools.SetActive(item.btnOKListener.gameObject, true);
+			NGUITools.SetActive(item.btnCancelListener.gameObject, true);
+			item.btnOKListener.GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 1f);
+			item.btnCancelListener.GetComponentInChildren<UISprite>().color = new Color(1f, 1f, 1f, 1f);
+			item.labStatus.gameObject.SetActive(false);
 		}
 	}
 
@@ -194,19 +191,19 @@ internal class GuildProp
 		item.labName.text = member.playerName;
 		item.labLevel.text = member.playerLevel.ToString();
 		UITools.SetIconTexture(item.texIcon, member.playerIcon, false);
-		item.labJob.text = GuildProp.GetGuildMemberPositionStr(member.position);
+		item.labJob.text = GetGuildMemberPositionStr(member.position);
 		// The worship button is hidden for the player's own row, for a member already worshiped,
 		// when today's VIP worship count has been used up, or when the player's level is above the
 		// member's.
 		if (member.playerUID == App.Prop.Player.UID || App.Prop.Player.IsPlayerWorshiped(member.playerUID) || App.Prop.Player.WorshipTimes >= App.Prop.Player.VIPConf.WorshipCount || App.Prop.Player.Level > member.playerLevel)
 		{
-			((Behaviour)item.btnPrey).enabled = false;
-			((Component)item.btnPrey).gameObject.SetActive(false);
+			item.btnPrey.enabled = false;
+			item.btnPrey.gameObject.SetActive(false);
 		}
 		else
 		{
-			((Behaviour)item.btnPrey).enabled = true;
-			((Component)item.btnPrey).gameObject.SetActive(true);
+			item.btnPrey.enabled = true;
+			item.btnPrey.gameObject.SetActive(true);
 		}
 	}
 
@@ -215,23 +212,23 @@ internal class GuildProp
 		item.labName.text = member.playerName;
 		item.labLevel.text = member.playerLevel.ToString();
 		UITools.SetIconTexture(item.texIcon, member.playerIcon, false);
-		item.labPosition.text = GuildProp.GetGuildMemberPositionStr(member.position);
+		item.labPosition.text = GetGuildMemberPositionStr(member.position);
 		// The GameObject name is padded to 20 characters so the row's sort key is the same width
 		// for every row.
 		switch (sortType)
 		{
 		case GuildMemberManageFrame.ESortType.eLogin:
-			((UnityEngine.Object)((Component)item).gameObject).name = string.Format("{0,20}", member.lastLoginTime);
+			item.gameObject.name = string.Format("{0,20}", member.lastLoginTime);
 			item.labPropTitle.text = "最后上线时间：";
 			item.labPropContant.text = App.Clock.GetDeltaTimeString(member.lastLoginTime);
 			break;
 		case GuildMemberManageFrame.ESortType.eActivity:
-			((UnityEngine.Object)((Component)item).gameObject).name = string.Format("{0,20}", GuildProp.CalcMemberActivity(member, 7));
+			item.gameObject.name = string.Format("{0,20}", CalcMemberActivity(member, 7));
 			item.labPropTitle.text = "七日活跃贡献：";
-			item.labPropContant.text = GuildProp.CalcMemberActivity(member, 7).ToString();
+			item.labPropContant.text = CalcMemberActivity(member, 7).ToString();
 			break;
 		case GuildMemberManageFrame.ESortType.eDundgonTimes:
-			((UnityEngine.Object)((Component)item).gameObject).name = string.Format("{0,20}", 1);
+			item.gameObject.name = string.Format("{0,20}", 1);
 			item.labPropTitle.text = "团本挑战次数：";
 			item.labPropContant.text = "n/a";
 			break;
@@ -242,15 +239,15 @@ internal class GuildProp
 	/// 0, 1 and 2 match the order of EGuildPosition; other values give an empty string. The text
 	/// IDs must exist in TextConfig or the lookup throws.
 	/// </summary>
-	public static string GetGuildMemberPositionStr(int epos)
+	public static string GetGuildMemberPositionStr(int position)
 	{
-		switch (epos)
+		switch (position)
 		{
-		case 0:
+		case (int)EGuildPosition.eMaster:
 			return TextConfig.dic[9301].value;
-		case 1:
+		case (int)EGuildPosition.eElder:
 			return TextConfig.dic[9302].value;
-		case 2:
+		case (int)EGuildPosition.eMember:
 			return TextConfig.dic[9303].value;
 		default:
 			return string.Empty;
@@ -260,15 +257,15 @@ internal class GuildProp
 	/// <summary>
 	/// 0, 1 and 2 match the order of EGuildEnterType; other values give an empty string.
 	/// </summary>
-	public static string GetGuildInTypeStr(int eType)
+	public static string GetGuildInTypeStr(int enterType)
 	{
-		switch (eType)
+		switch (enterType)
 		{
-		case 0:
+		case (int)EGuildEnterType.eAnyone:
 			return TextConfig.dic[9304].value;
-		case 1:
+		case (int)EGuildEnterType.eNeedApprove:
 			return TextConfig.dic[9305].value;
-		case 2:
+		case (int)EGuildEnterType.eNone:
 			return TextConfig.dic[9306].value;
 		default:
 			return string.Empty;

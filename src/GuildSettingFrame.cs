@@ -23,23 +23,23 @@ internal class GuildSettingFrame : BaseFrame
         if (Script)
         {
             //开启等级下限
-            int lvMax = HallFrame.GetFuncUnlockLv("Guild");
+            int unlockLevel = HallFrame.GetFuncUnlockLv("Guild");
             // Levels run from the guild unlock level to the number of LevelConfig entries; e.g.
             // unlock 10 with 60 entries gives 51 choices, 10-60.
-            int num = LevelConfig.dic.Count - lvMax + 1;
-            _levelConf = new string[num];
-            for (int i = 0; i < num; ++i)
+            int levelCount = LevelConfig.dic.Count - unlockLevel + 1;
+            _levelConf = new string[levelCount];
+            for (int i = 0; i < levelCount; ++i)
             {
-                _levelConf[i] = (lvMax + i).ToString();
+                _levelConf[i] = (unlockLevel + i).ToString();
             }
             Script.switchLevel.SetListString(_levelConf);
             Script.switchLevel.SetIndex(_levelIndex);
 
             //加入条件
             _conditionConf = new string[3];
-            _conditionConf[0] = GuildProp.GetGuildInTypeStr(0);
-            _conditionConf[1] = GuildProp.GetGuildInTypeStr(1);
-            _conditionConf[2] = GuildProp.GetGuildInTypeStr(2);
+            _conditionConf[0] = GuildProp.GetGuildInTypeStr((int)GuildProp.EGuildEnterType.eAnyone);
+            _conditionConf[1] = GuildProp.GetGuildInTypeStr((int)GuildProp.EGuildEnterType.eNeedApprove);
+            _conditionConf[2] = GuildProp.GetGuildInTypeStr((int)GuildProp.EGuildEnterType.eNone);
 
             Script.switchType.SetListString(_conditionConf);
             Script.switchType.SetIndex(0);

@@ -126,8 +126,8 @@ class HeroBagFrame : BaseFrame
 
 
             m_dragPanel.transform.localPosition = Vector3.zero;
-            UIPanel p = m_dragPanel.GetComponent<UIPanel>();
-            p.clipRange = new Vector4(-68f, -39f, 800f, 450f);
+            UIPanel panel = m_dragPanel.GetComponent<UIPanel>();
+            panel.clipRange = new Vector4(-68f, -39f, 800f, 450f);
 
             // Rows needed for the owned grid at two per row, rounded up: 5 owned heroes gives 3
             // rows.
@@ -172,14 +172,14 @@ class HeroBagFrame : BaseFrame
 
     private void InitHero(HeroProp hero, GameObject obj)
     {
-        BagHeroScript s = obj.GetComponent<BagHeroScript>();
+        BagHeroScript bagScript = obj.GetComponent<BagHeroScript>();
 
-        UnitProp.RefreshUI(s.IconScript, hero, hero.UID <= 0);
-        UnitProp.ShowLv(s.IconScript, false);
-        s.NameLab.text = "[eef8ff]" + hero.Conf.name;
-        s.TypeIcon.spriteName = hero.Conf.propType == 1 ? "wu" : "mo";
+        UnitProp.RefreshUI(bagScript.IconScript, hero, hero.UID <= 0);
+        UnitProp.ShowLv(bagScript.IconScript, false);
+        bagScript.NameLab.text = "[eef8ff]" + hero.Conf.name;
+        bagScript.TypeIcon.spriteName = hero.Conf.propType == 1 ? "wu" : "mo";
 
-        foreach (GameObject equipObj in s.EquipObjs)
+        foreach (GameObject equipObj in bagScript.EquipObjs)
         {
             for (int i = 0; i < equipObj.transform.childCount; i++)
             {
@@ -195,9 +195,9 @@ class HeroBagFrame : BaseFrame
             }
         }
 
-        TutorialManager.Get().RegistUIButton(s.Listener, "bag_hero_" + hero.ID);
+        TutorialManager.Get().RegistUIButton(bagScript.Listener, "bag_hero_" + hero.ID);
 
-        OnHeroClicked(s, hero);
+        OnHeroClicked(bagScript, hero);
     }
 
     /// <summary>
@@ -207,51 +207,51 @@ class HeroBagFrame : BaseFrame
     {
         obj.name = hero.Conf.id.ToString();
 
-        BagHeroScript s = obj.GetComponent<BagHeroScript>();
+        BagHeroScript bagScript = obj.GetComponent<BagHeroScript>();
 
         if (hero.UID <= 0)
         {
-            UnitProp.ShowLv(s.IconScript, false);
-            UnitProp.SetIconGray(s.IconScript, true);
+            UnitProp.ShowLv(bagScript.IconScript, false);
+            UnitProp.SetIconGray(bagScript.IconScript, true);
         }
         else
         {
-            UnitProp.RefreshUI(s.IconScript, hero, false);
-            UnitProp.ShowLv(s.IconScript, true);
+            UnitProp.RefreshUI(bagScript.IconScript, hero, false);
+            UnitProp.ShowLv(bagScript.IconScript, true);
         }
 
         bool hasHint = App.HintManager.ContainsCanEquipHint(hero.ID);
-        s.NotiPoint.gameObject.SetActive(hasHint || App.HintManager.ContainsCanGradeUpHint(hero.ID) || App.HintManager.ContainsCanStarUpHint(hero.ID));
+        bagScript.NotiPoint.gameObject.SetActive(hasHint || App.HintManager.ContainsCanGradeUpHint(hero.ID) || App.HintManager.ContainsCanStarUpHint(hero.ID));
         if (hasHint && hero.ID == 1017)
         {
-            TutorialManager.Get().SendEvent(new HeroCanEquip(s.Listener));
+            TutorialManager.Get().SendEvent(new HeroCanEquip(bagScript.Listener));
         }
 
-        s.FlagBar.transform.parent.gameObject.SetActive(hero.UID <= 0);
-        s.EquipObjs[0].transform.parent.gameObject.SetActive(hero.UID > 0);
+        bagScript.FlagBar.transform.parent.gameObject.SetActive(hero.UID <= 0);
+        bagScript.EquipObjs[0].transform.parent.gameObject.SetActive(hero.UID > 0);
 
-        OnHeroClicked(s, hero);
+        OnHeroClicked(bagScript, hero);
 
         if (hero.UID > 0)
         {
-            s.NameLab.text = "[eef8ff]" + hero.Conf.name;
+            bagScript.NameLab.text = "[eef8ff]" + hero.Conf.name;
             if (hero.Grade > 0)
             {
-                string c = HeroProp.GetHeroColorByGrade(hero.Grade);
-                int n = HeroProp.GetSubGrade(hero.Grade);
-                s.NameLab.text += " " + c + (n > 0 ? "+" + n : string.Empty) + "[-]";
+                string color = HeroProp.GetHeroColorByGrade(hero.Grade);
+                int subGrade = HeroProp.GetSubGrade(hero.Grade);
+                bagScript.NameLab.text += " " + color + (subGrade > 0 ? "+" + subGrade : string.Empty) + "[-]";
             }
             // The name is a sort key. Higher level, grade and star give smaller digits and sort
             // first: level 50, grade 3, star 2, figure 12 gives "94967" + "0012".
             obj.name = (999 - hero.Level).ToString("D3") + (9 - hero.Grade).ToString("D1") + (9 - hero.Star).ToString() + hero.FigureID.ToString("D4");
 
-            for (int i = 0; i < s.EquipObjs.Length; i++)
+            for (int i = 0; i < bagScript.EquipObjs.Length; i++)
             {
                 UITexture uiTex = null;
                 UISprite spr = null;
-                for (int j = 0; j < s.EquipObjs[i].transform.childCount; j++)
+                for (int j = 0; j < bagScript.EquipObjs[i].transform.childCount; j++)
                 {
-                    Transform child = s.EquipObjs[i].transform.GetChild(j);
+                    Transform child = bagScript.EquipObjs[i].transform.GetChild(j);
                     if (child.name == "Icon")
                     {
                         uiTex = child.GetComponent<UITexture>();
@@ -288,22 +288,22 @@ class HeroBagFrame : BaseFrame
                     }
                 }
 
-                ItemProp p = App.Prop.GetItemByID(equipID);
+                ItemProp equipItem = App.Prop.GetItemByID(equipID);
 
                 if (spr)
                 {
-                    spr.gameObject.SetActive(!equiped && p != null);
+                    spr.gameObject.SetActive(!equiped && equipItem != null);
 
-                    if (p != null)
+                    if (equipItem != null)
                     {
                         // The add marker shows only when the item is held or can be mixed; sprite
                         // _1 means the hero's level meets the equipment's required level.
-                        if (p.Count > 0 || p.CanMix())
+                        if (equipItem.Count > 0 || equipItem.CanMix())
                         {
-                            EquipConfig c = EquipConfig.dic[p.Conf.equipRefID];
-                            if (c != null)
+                            EquipConfig equipConfig = EquipConfig.dic[equipItem.Conf.equipRefID];
+                            if (equipConfig != null)
                             {
-                                spr.spriteName = c.lvRequred <= hero.Level ? "zhuangbei_jia_1" : "zhuangbei_jia_2";
+                                spr.spriteName = equipConfig.lvRequred <= hero.Level ? "zhuangbei_jia_1" : "zhuangbei_jia_2";
                             }
                         }
                         else
@@ -324,20 +324,20 @@ class HeroBagFrame : BaseFrame
             if (count >= hero.Conf.unlockItemCount)
             {
                 // Name "0" sorts heroes ready to unlock ahead of all other locked rows.
-                obj.name = 0.ToString();
-                s.FlagLab.text = TextConfig.dic[3200].value;
-                s.FlagBar.transform.localScale = new Vector3(205f, 25f, 1f);
+                obj.name = "0";
+                bagScript.FlagLab.text = TextConfig.dic[3200].value;
+                bagScript.FlagBar.transform.localScale = new Vector3(205f, 25f, 1f);
 
-                TutorialManager.Get().SendEvent(new HeroCanCall(s.Listener));
+                TutorialManager.Get().SendEvent(new HeroCanCall(bagScript.Listener));
             }
             else
             {
                 // More items collected gives a smaller key, so nearer-to-unlock heroes sort first.
                 obj.name = (99999999 - count).ToString("D8");
-                s.FlagLab.text = count + " / " + hero.Conf.unlockItemCount;
+                bagScript.FlagLab.text = count + " / " + hero.Conf.unlockItemCount;
                 // The bar is 205 wide at full; 3 of 10 items gives 61.5. A zero required count
                 // gives 0 to avoid dividing by zero.
-                s.FlagBar.transform.localScale = new Vector3(hero.Conf.unlockItemCount > 0 ? (205f * count) / hero.Conf.unlockItemCount : 0f, 25f, 1f);
+                bagScript.FlagBar.transform.localScale = new Vector3(hero.Conf.unlockItemCount > 0 ? (205f * count) / hero.Conf.unlockItemCount : 0f, 25f, 1f);
             }
 
             return count >= hero.Conf.unlockItemCount;
@@ -376,18 +376,18 @@ class HeroBagFrame : BaseFrame
             {
                 // Reads the same item again; a missing item is treated as zero held so the hint
                 // popup still has something to show.
-                ItemProp item1 = App.Prop.GetItemByID(hero.Conf.unlockItemID);
-                if (item1 == null)
+                ItemProp unlockItem = App.Prop.GetItemByID(hero.Conf.unlockItemID);
+                if (unlockItem == null)
                 {
-                    item1 = new ItemProp(hero.Conf.unlockItemID, 0);
+                    unlockItem = new ItemProp(hero.Conf.unlockItemID, 0);
                 }
-                if (item1.Count >= hero.Conf.unlockItemCount)
+                if (unlockItem.Count >= hero.Conf.unlockItemCount)
                 {
                     App.RPC.Remote.heroUnlock(hero.ID);
                 }
                 else
                 {
-                    HeroHintFrame.ActiveFrame(hero.Name, item1, hero.Conf.unlockItemCount);
+                    HeroHintFrame.ActiveFrame(hero.Name, unlockItem, hero.Conf.unlockItemCount);
                 }
             }
 

@@ -100,7 +100,7 @@ class TaskFrame : BaseFrame
 			return;
         }
 
-        List<TaskProp> RefreshProp = new List<TaskProp>();
+        List<TaskProp> candidateTasks = new List<TaskProp>();
         TaskProp bestProp = null;
 
         for (int i = 0; i < App.Prop.Tasks.Count; i++)
@@ -109,7 +109,7 @@ class TaskFrame : BaseFrame
             // Non-timed quests pass straight through. Among timed events, those whose end time of
             // day has passed are dropped, and the one with the earliest start is kept. Only clock
             // time is compared, not the date.
-            if (iter.Conf.type != 2) { RefreshProp.Add(iter); continue; }
+            if (iter.Conf.type != (int)Type.Timelimit) { candidateTasks.Add(iter); continue; }
 
             if ( App.Clock.LocalTime.TimeOfDay >= iter.endTime.TimeOfDay)
             {
@@ -124,17 +124,17 @@ class TaskFrame : BaseFrame
 
         if ( bestProp!=null)
         {
-            RefreshProp.Add(bestProp);
+            candidateTasks.Add(bestProp);
         }
 
         int finger = 0;
 
-        for (int i = 0; i < RefreshProp.Count; i++)
+        for (int i = 0; i < candidateTasks.Count; i++)
         {
-            TaskProp prop = RefreshProp[i];
+            TaskProp prop = candidateTasks[i];
             // Repeats the end-time check with a strict >. An event ending exactly now can pass
             // here but was already excluded above.
-            if (prop == null || prop.Conf==null || (prop.Conf.type == 2 && App.Clock.LocalTime.TimeOfDay > prop.endTime.TimeOfDay)) continue;
+            if (prop == null || prop.Conf==null || (prop.Conf.type == (int)Type.Timelimit && App.Clock.LocalTime.TimeOfDay > prop.endTime.TimeOfDay)) continue;
 
             // 是否需要vip  
             if (prop.Conf.vipLvRequired.Length > 0)
@@ -158,7 +158,7 @@ class TaskFrame : BaseFrame
             if (prop.Finished) continue;
 
             // Timed events appear only on the Daily tab.
-            if (prop.Conf.type == (int)data.Type || (data.Type == Type.Daily && prop.Conf.type == 2))
+            if (prop.Conf.type == (int)data.Type || (data.Type == Type.Daily && prop.Conf.type == (int)Type.Timelimit))
             {
                 set_data_to_script(prop, ref finger);
             }
@@ -172,7 +172,7 @@ class TaskFrame : BaseFrame
         }
 
         // Type 0 shows one title, and both Daily and Timelimit share the other.
-        Script.LabTitleLabel.text = (int)data.Type == 0? TextConfig.dic[2100].value: TextConfig.dic[2101].value;
+        Script.LabTitleLabel.text = data.Type == Type.Common? TextConfig.dic[2100].value: TextConfig.dic[2101].value;
         
         Script.GridGrid.repositionNow = true;
 
@@ -195,7 +195,7 @@ class TaskFrame : BaseFrame
         for (int i = 0; i < App.Prop.Tasks.Count; i++)
         {
             TaskProp iter = App.Prop.Tasks[i];
-            if (iter.Conf==null||iter.Conf.type != 2) continue;
+            if (iter.Conf==null||iter.Conf.type != (int)Type.Timelimit) continue;
 
             HallFrame hallframe = App.UI.GetActivedFrame(FrameID.HALL_FRAME) as HallFrame;
 
@@ -246,7 +246,7 @@ class TaskFrame : BaseFrame
         GameObject go = taskScriptList[finger].gameObject;
         NGUITools.SetActive(go, true);
        
-        if (prop.Progress >= prop.Conf.conditionParam1 && prop.Conf.type!=2 || (prop.Conf.type == 2 && App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay))
+        if (prop.Progress >= prop.Conf.conditionParam1 && prop.Conf.type!=(int)Type.Timelimit || (prop.Conf.type == (int)Type.Timelimit && App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay))
         {
             // A name prefix of "0" sorts claimable rows before "1" rows in the sorted grid. For
             // example, row 3 becomes "0003" or "1003"; the padding keeps row 10 after row 2.
@@ -284,18 +284,18 @@ class TaskFrame : BaseFrame
 		item.DescContentLabel.text = prop.Conf.desc;
 
 		//奖励
-		List<GameObject> gos = new List<GameObject>();
+		List<GameObject> children = new List<GameObject>();
 		// Children are collected first, so the grid is not changed while it is being enumerated.
 		foreach(Transform child in item.GridAwardGrid.transform)
 		{
-			gos.Add(child.gameObject);
+			children.Add(child.gameObject);
 		}
 
-		foreach(GameObject iter in gos)
+		foreach(GameObject childObject in children)
 		{
-			NGUITools.Destroy(iter.gameObject);
+			NGUITools.Destroy(childObject);
 		}
-		gos.Clear();
+		children.Clear();
 
 		for(int i=0; i<prop.Conf.bonusIDs.Length; i++)
 		{
@@ -348,7 +348,7 @@ class TaskFrame : BaseFrame
         item.GridAwardGrid.Reposition();
 
         bool complete;
-        if(prop.Conf.type == 2)
+        if(prop.Conf.type == (int)Type.Timelimit)
         {
             // A timed event counts as claimable only strictly inside its window, by time of day.
             complete = (App.Clock.LocalTime.TimeOfDay > prop.startTime.TimeOfDay && App.Clock.LocalTime.TimeOfDay < prop.endTime.TimeOfDay);
@@ -368,11 +368,11 @@ class TaskFrame : BaseFrame
 		{
 			if (complete)
 			{
-                if (prop.Conf.type == 0)
+                if (prop.Conf.type == (int)Type.Common)
                 {
                     App.HintManager.RemoveFinishTaskHint(prop.ID);
                 }
-                else if(prop.Conf.type == 1 || prop.Conf.type == 2)
+                else if(prop.Conf.type == (int)Type.Daily || prop.Conf.type == (int)Type.Timelimit)
                 {
                     App.HintManager.RemoveFinishActivityHint(prop.ID);
                 }
@@ -385,21 +385,21 @@ class TaskFrame : BaseFrame
 			}
 		};
 
-        UIEventListener ev = item.CompletObj.GetComponentInChildren<UIEventListener>();
-        if (ev != null)
+        UIEventListener badgeListener = item.CompletObj.GetComponentInChildren<UIEventListener>();
+        if (badgeListener != null)
         { 
             // The complete-badge button shares the row's click handler.
-            ev.onClick = item.GetComponent<UIEventListener>().onClick;
+            badgeListener.onClick = item.GetComponent<UIEventListener>().onClick;
         }
         
         
 
 		//前往
-        NGUITools.SetActive(item.BtnGoListener.gameObject, prop.Conf.type == 1 && !complete);
+        NGUITools.SetActive(item.BtnGoListener.gameObject, prop.Conf.type == (int)Type.Daily && !complete);
         
         if (!complete)
 		{
-            if (prop.Conf.type == 2)
+            if (prop.Conf.type == (int)Type.Timelimit)
             {
                 item.CompletCountLabel.text =TextConfig.dic[2103].value;
                 // Timed events show fixed text instead of a progress count, at a different x
@@ -420,11 +420,11 @@ class TaskFrame : BaseFrame
                 if (prop.Conf.refUI != 0)
                 {
                     // For the two stage screens, PointStageId is reset to -1 before jumping.
-                    if(prop.Conf.refUI == 1001 || prop.Conf.refUI == 1002)
+                    if(prop.Conf.refUI == (int)UIDataProducer.ID.NormalStage || prop.Conf.refUI == (int)UIDataProducer.ID.EliteStage)
                     {
-                        StageInfoFrame sif = App.UI.GetFrame(FrameID.STAGE_INFO_FRAME) as StageInfoFrame;
-                        if(sif!=null)
-                        sif.PointStageId = -1;
+                        StageInfoFrame stageInfoFrame = App.UI.GetFrame(FrameID.STAGE_INFO_FRAME) as StageInfoFrame;
+                        if(stageInfoFrame!=null)
+                        stageInfoFrame.PointStageId = -1;
                     }
 
                     HallFrame.ActiveFrame(
@@ -436,17 +436,17 @@ class TaskFrame : BaseFrame
 
 	private void FillCoinAwardItem(GameObject go, int awardType, int count)
 	{
-        UISprite picon = go.GetComponentInChildren<UISprite>();
-		if(picon!=null)
+        UISprite icon = go.GetComponentInChildren<UISprite>();
+		if(icon!=null)
 		{
-			picon.spriteName = AwardTypes.dic[awardType].icon;
-            picon.MakePixelPerfect();
-            picon.transform.localScale = picon.transform.localScale * 0.8f;
+			icon.spriteName = AwardTypes.dic[awardType].icon;
+            icon.MakePixelPerfect();
+            icon.transform.localScale = icon.transform.localScale * 0.8f;
         }
 
         UILabel label = go.GetComponentInChildren<UILabel>();
-		// This checks picon, not label, so a missing label with an icon present throws.
-		if(picon!=null)
+		// This checks icon, not label, so a missing label with an icon present throws.
+		if(icon!=null)
 		{
 			label.text = "x"+count.ToString();
 		}
