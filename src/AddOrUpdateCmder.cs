@@ -304,9 +304,9 @@ class AddOrUpdateCmder
         }
     }
 
-    internal void TreasureStateUpdate(GachaWrap wraps)
+    internal void TreasureStateUpdate(GachaWrap wrap)
     {
-        App.Prop.TreasureStateUpdate(wraps);
+        App.Prop.TreasureStateUpdate(wrap);
         TreasureFrame frame = App.UI.GetActivedFrame(FrameID.TREASURE_FRAME) as TreasureFrame;
         if (frame != null)
         {
@@ -339,10 +339,10 @@ class AddOrUpdateCmder
     /// </summary>
     internal void CampTeamAddOrUpdate(CampTeamWrap[] campTeamWraps)
     {
-        foreach (HeroProp hp in App.Prop.Heros)
+        foreach (HeroProp hero in App.Prop.Heros)
         {
-            hp.SetCampEPRate(0);
-            hp.SetCampHPRate(1);
+            hero.SetCampEPRate(0);
+            hero.SetCampHPRate(1);
         }
 
         foreach (CampTeamWrap campTeamWrap in campTeamWraps)

@@ -1,5 +1,3 @@
-using System;
-
 internal class BossCmder
 {
     public BossCmder()
@@ -17,8 +15,8 @@ internal class BossCmder
             
         }
         // GetFrame assumes the rank frame exists even when inactive. A null frame would throw.
-        BossHurtRankFrame frame1 = App.UI.GetFrame(FrameID.BOSS_HURT_RANK_FRAME) as BossHurtRankFrame;
-        frame1.UpdateHp(wrap);
+        BossHurtRankFrame hurtRankFrame = App.UI.GetFrame(FrameID.BOSS_HURT_RANK_FRAME) as BossHurtRankFrame;
+        hurtRankFrame.UpdateHp(wrap);
 
     }
 
@@ -54,10 +52,10 @@ internal class BossCmder
         BossFrame frame = App.UI.GetFrame(FrameID.BOSS_FRAME) as BossFrame;
        
         frame.BossRevive();
-        foreach (HeroProp hp in App.Prop.Heros)
+        foreach (HeroProp hero in App.Prop.Heros)
         {
             // Reviving clears every hero's boss cooldown.
-            hp.LastBossTime = 0;
+            hero.LastBossTime = 0;
         }
     }
 
@@ -72,8 +70,8 @@ internal class BossCmder
         BossFrame frame = App.UI.GetFrame(FrameID.BOSS_FRAME) as BossFrame;
         frame.SetWrap(wrap);
 
-        BossHurtRankFrame frame1 = App.UI.GetFrame(FrameID.BOSS_HURT_RANK_FRAME) as BossHurtRankFrame;
-        frame1.SetWrap(wrap.topTen);
+        BossHurtRankFrame hurtRankFrame = App.UI.GetFrame(FrameID.BOSS_HURT_RANK_FRAME) as BossHurtRankFrame;
+        hurtRankFrame.SetWrap(wrap.topTen);
         
         // The hall is opened for the boss only when a battle is not currently running.
         if (!(App.State.ActivedState is BattleState))
@@ -90,14 +88,14 @@ internal class BossCmder
         Logger.LogMsg("client BossBonusWrap");
         App.Prop.Player.KillBossRank = wrap.aPlayerRank;
         //这里是刚刚打完点的击杀
-        if (wrap.killerName == String.Empty || wrap.killerName == string.Empty)
+        if (wrap.killerName == string.Empty)
         {
             App.Prop.Player.KillBossRank = 0;
         }
-        MoraleFrame moralfram = App.UI.GetActivedFrame(FrameID.MORALE_FRAME) as MoraleFrame;
-        if (moralfram != null)
+        MoraleFrame moraleFrame = App.UI.GetActivedFrame(FrameID.MORALE_FRAME) as MoraleFrame;
+        if (moraleFrame != null)
         {
-            moralfram.Refresh();
+            moraleFrame.Refresh();
         }
     
         BossBonusFrame.Active(wrap);

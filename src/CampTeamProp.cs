@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 internal class CampTeamProp
 {
-	private System.Collections.Generic.List<HeroProp> heros = new System.Collections.Generic.List<HeroProp>();
+	private List<HeroProp> heros = new List<HeroProp>();
 
 	private int _id;
 
@@ -51,7 +51,7 @@ internal class CampTeamProp
 		}
 	}
 
-	public System.Collections.Generic.List<HeroProp> Heros
+	public List<HeroProp> Heros
 	{
 		get
 		{
@@ -148,10 +148,10 @@ internal class CampTeamProp
 		// The hero list is cleared first so parsing the same object twice replaces the heroes
 		// rather than appending them.
 		this.heros.Clear();
-		foreach (HeroWrap current in wrap.heros)
+		foreach (HeroWrap heroWrap in wrap.heros)
 		{
 			HeroProp heroProp = new HeroProp();
-			heroProp.ParseWrap(current);
+			heroProp.ParseWrap(heroWrap);
 			this.heros.Add(heroProp);
 		}
 	}

@@ -15,7 +15,7 @@ internal class GachaStateProp
 		mysterious
 	}
 
-	private GachaStateProp.GachaType _gachaType;
+	private GachaType _gachaType;
 
 	private int _usedFreeCount;
 
@@ -23,7 +23,7 @@ internal class GachaStateProp
 
 	private bool _isPayed;
 
-	public GachaStateProp.GachaType Type
+	public GachaType Type
 	{
 		get
 		{
@@ -61,23 +61,13 @@ internal class GachaStateProp
 
 	public void Parse(GachaWrap wrap)
 	{
-		this._gachaType = (GachaStateProp.GachaType)wrap.gachaID;
+		this._gachaType = (GachaType)wrap.gachaID;
 		// dailyCount is stored as the number of free draws already used today, not the number
 		// left.
 		this._usedFreeCount = wrap.dailyCount;
 		this._lastFreeTime = wrap.lastTime;
 		// IsPayed is the inverse of the server's isFirst flag.
 		this._isPayed = !wrap.isFirst;
-		Logger.LogMsg(string.Concat(new object[]
-		{
-			"_gachaType = ",
-			this._gachaType,
-			", _leftFreeCount = ",
-			this._usedFreeCount,
-			", _lastFreeTime = ",
-			this._lastFreeTime,
-			", ispayed = ",
-			this._isPayed
-		}));
+		Logger.LogMsg("_gachaType = " + this._gachaType + ", _leftFreeCount = " + this._usedFreeCount + ", _lastFreeTime = " + this._lastFreeTime + ", ispayed = " + this._isPayed);
 	}
 }

@@ -21,7 +21,7 @@ internal class GuildMemberManageFrame : BaseFrame
     /// Kept index-aligned with _listItems so ChangeSort can pair each row with its member without
     /// rebuilding the grid.
     /// </summary>
-    private List<GuildMemberWrap> _memberWarps = new List<GuildMemberWrap>();
+    private List<GuildMemberWrap> _memberWraps = new List<GuildMemberWrap>();
 
     public GuildMemberManageFrame() : base(FrameID.GUILD_MEMBER_MANAGE_FRAME, "GuildMemberManageFrame")
     {
@@ -90,14 +90,14 @@ internal class GuildMemberManageFrame : BaseFrame
         var itemList = UITools.AddGridItem(Script.gridList, Script.itemMemberItem, App.Prop.Guild.MyGuild.guildMemberWraps.Length);
 
         _listItems.Clear();
-        _memberWarps.Clear();
+        _memberWraps.Clear();
         for (var i = 0; i < App.Prop.Guild.MyGuild.guildMemberWraps.Length; ++i)
         {
             var member = App.Prop.Guild.MyGuild.guildMemberWraps[i];
 
             // Only status 1 is listed; every other status hides its row and adds nothing to the
             // two lists.
-            if (member.status != 1) //1 正常 2 申请
+            if (member.status != (int)GuildProp.EMemberStatus.eApproved) //1 正常 2 申请
             {
                 itemList[i].SetActive(false);
                 continue;
@@ -108,11 +108,10 @@ internal class GuildMemberManageFrame : BaseFrame
             GuildProp.UpdateMemberItem(item, member, _sortType);
             // Captures the member itself rather than i, so each click handler keeps its own
             // member.
-            var i1 = member;
-            item.btnItem.onClick = go => OnClickMemberItem(i1);
+            item.btnItem.onClick = go => OnClickMemberItem(member);
 
             _listItems.Add(item);
-            _memberWarps.Add(member);
+            _memberWraps.Add(member);
         }
         Script.gridList.Reposition();
     }
@@ -122,7 +121,7 @@ internal class GuildMemberManageFrame : BaseFrame
         var guildMemberOptionFrame = App.UI.GetFrame(FrameID.GUILD_MEMBER_OPTION_FRAME) as GuildMemberOptionFrame;
         if (guildMemberOptionFrame != null)
         {
-            guildMemberOptionFrame.MemberWarp = member;
+            guildMemberOptionFrame.MemberWrap = member;
         }
         App.UI.Active(FrameID.GUILD_MEMBER_OPTION_FRAME);
     }
@@ -136,7 +135,7 @@ internal class GuildMemberManageFrame : BaseFrame
         _sortType = type;
         for (var i = 0; i < _listItems.Count; ++i)
         {
-            GuildProp.UpdateMemberItem(_listItems[i], _memberWarps[i], _sortType);
+            GuildProp.UpdateMemberItem(_listItems[i], _memberWraps[i], _sortType);
         }
         Script.gridList.Reposition();
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Action sheet for one member; MemberWarp must be set before this frame is refreshed or any button
+/// Action sheet for one member; MemberWrap must be set before this frame is refreshed or any button
 /// is clicked.
 /// </summary>
 internal class GuildMemberOptionFrame : BaseFrame
@@ -15,7 +15,7 @@ internal class GuildMemberOptionFrame : BaseFrame
         get { return FrameObj ? FrameObj.GetComponent<GuildMemberOptionFrameNGUI>() : null; }
     }
 
-    public GuildMemberWrap MemberWarp { get; set; }
+    public GuildMemberWrap MemberWrap { get; set; }
 
     public override void Init()
     {
@@ -29,7 +29,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                     delegate
                     {
                         // Position 0 is leader, so this hands leadership to the selected member.
-                        App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eMaster);
+                        App.RPC.Remote.appointGuildElider(MemberWrap.playerUID, (int)GuildProp.EGuildPosition.eMaster);
                         // Each action re-requests the guild so the member list reflects the
                         // change.
                         App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
@@ -39,12 +39,12 @@ internal class GuildMemberOptionFrame : BaseFrame
             Script.btnPromToOldListener.onClick = delegate
             {
                 // An elder (1) is demoted to member (2); anyone else is promoted to elder (1).
-                if (MemberWarp.position == (int)GuildProp.EGuildPosition.eElder)
+                if (MemberWrap.position == (int)GuildProp.EGuildPosition.eElder)
                 {
                     MsgFrame.ActiveYesNo("确定要罢免长老？",
                         delegate
                         {
-                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eMember);
+                            App.RPC.Remote.appointGuildElider(MemberWrap.playerUID, (int)GuildProp.EGuildPosition.eMember);
                             App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
                             App.UI.DeActive(ID);
                         });
@@ -54,7 +54,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                     MsgFrame.ActiveYesNo("确定要提升为长老？",
                         delegate
                         {
-                            App.RPC.Remote.appointGuildElider(MemberWarp.playerUID, (int)GuildProp.EGuildPosition.eElder);
+                            App.RPC.Remote.appointGuildElider(MemberWrap.playerUID, (int)GuildProp.EGuildPosition.eElder);
                             App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
                             App.UI.DeActive(ID);
                         });
@@ -65,7 +65,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                 MsgFrame.ActiveYesNo("你确定要踢出该成员吗？",
                     delegate
                     {
-                        App.RPC.Remote.kickGuild(MemberWarp.playerUID);
+                        App.RPC.Remote.kickGuild(MemberWrap.playerUID);
                         App.RPC.Remote.getGuild(App.Prop.Player.GuildUID);
                         App.UI.DeActive(ID);
                     });
@@ -79,7 +79,7 @@ internal class GuildMemberOptionFrame : BaseFrame
     {
         if (Script)
         {
-            Script.labName.text = MemberWarp.playerName;
+            Script.labName.text = MemberWrap.playerName;
 
             var me = App.Prop.Guild.MeInGuild;
 
@@ -90,10 +90,10 @@ internal class GuildMemberOptionFrame : BaseFrame
             Script.btnKickListener.GetComponent<UIImageButton>().isEnabled = false;
             Script.btnPromToOldListener.GetComponentInChildren<UILabel>().text = "提为长老";
 
-            UITools.SetIconTexture(Script.texIcon, MemberWarp.playerIcon, false);
+            UITools.SetIconTexture(Script.texIcon, MemberWrap.playerIcon, false);
 
             // No action is enabled when viewing yourself.
-            if (me.uid != MemberWarp.uid)
+            if (me.uid != MemberWrap.uid)
             {
                 switch (me.position)
                 {
@@ -101,7 +101,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                         //会长
                         Script.btnPramToMasterListener.GetComponent<UIImageButton>().isEnabled = true;
                         Script.btnPromToOldListener.GetComponent<UIImageButton>().isEnabled = true;
-                        if (MemberWarp.position == (int)GuildProp.EGuildPosition.eElder)
+                        if (MemberWrap.position == (int)GuildProp.EGuildPosition.eElder)
                         {
                             //长老
                             Script.btnPromToOldListener.GetComponentInChildren<UILabel>().text = "罢免长老";
@@ -116,7 +116,7 @@ internal class GuildMemberOptionFrame : BaseFrame
                     // another elder.
                     case (int)GuildProp.EGuildPosition.eElder:
                         //长老
-                        if (MemberWarp.position == (int)GuildProp.EGuildPosition.eMember)
+                        if (MemberWrap.position == (int)GuildProp.EGuildPosition.eMember)
                         {
                             Script.btnKickListener.GetComponent<UIImageButton>().isEnabled = true;
                         }

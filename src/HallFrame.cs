@@ -187,7 +187,7 @@ class HallFrame : BaseFrame
 
         foreach (HintType type in HintTypes)
         {
-            App.HintManager.AddHintLintener(type, OnHint);
+            App.HintManager.AddHintListener(type, OnHint);
         }
 
         base.Init();
@@ -197,7 +197,7 @@ class HallFrame : BaseFrame
     {
         foreach (HintType type in HintTypes)
         {
-            App.HintManager.RemoveHintLintener(type, OnHint);
+            App.HintManager.RemoveHintListener(type, OnHint);
         }
 
         base.DeInit();

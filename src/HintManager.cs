@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
@@ -140,41 +139,37 @@ public class MissionFinishHint : GameHint
 /// </summary>
 public class GameHintManager
 {
-	private Dictionary<HintType, OnReceiveHint> m_linsterDic;
+	private Dictionary<HintType, OnReceiveHint> m_listenerDic;
 
 	private List<GameHint> m_hintList;
 
 	public void Init()
 	{
-		this.m_linsterDic = new Dictionary<HintType, OnReceiveHint>();
+		this.m_listenerDic = new Dictionary<HintType, OnReceiveHint>();
 		this.m_hintList = new List<GameHint>();
 	}
 
-	public void AddHintLintener(HintType type, OnReceiveHint lintener)
+	public void AddHintListener(HintType type, OnReceiveHint listener)
 	{
-		if (this.m_linsterDic.ContainsKey(type))
+		if (this.m_listenerDic.ContainsKey(type))
 		{
-			Dictionary<HintType, OnReceiveHint> listeners = this.m_linsterDic;
-			OnReceiveHint existing = listeners[type];
 			// Delegates for the same type are combined, so each listener added is called on every
 			// notification.
-			listeners[type] = (OnReceiveHint)Delegate.Combine(existing, lintener);
+			this.m_listenerDic[type] += listener;
 		}
 		else
 		{
-			this.m_linsterDic.Add(type, lintener);
+			this.m_listenerDic.Add(type, listener);
 		}
 	}
 
-	public void RemoveHintLintener(HintType type, OnReceiveHint lintener)
+	public void RemoveHintListener(HintType type, OnReceiveHint listener)
 	{
-		if (this.m_linsterDic.ContainsKey(type))
+		if (this.m_listenerDic.ContainsKey(type))
 		{
-			Dictionary<HintType, OnReceiveHint> listeners = this.m_linsterDic;
-			OnReceiveHint existing = listeners[type];
 			// Removing the last delegate leaves a null entry in the dictionary; Notificate checks
 			// for that null.
-			listeners[type] = (OnReceiveHint)Delegate.Remove(existing, lintener);
+			this.m_listenerDic[type] -= listener;
 		}
 	}
 
@@ -195,9 +190,9 @@ public class GameHintManager
 		{
 			this.m_hintList.Add(hint);
 		}
-		if (this.m_linsterDic.ContainsKey(hint.Type) && this.m_linsterDic[hint.Type] != null)
+		if (this.m_listenerDic.ContainsKey(hint.Type) && this.m_listenerDic[hint.Type] != null)
 		{
-			this.m_linsterDic[hint.Type](hint);
+			this.m_listenerDic[hint.Type](hint);
 		}
 	}
 
@@ -207,11 +202,11 @@ public class GameHintManager
 	/// </summary>
 	public void RemoveHint(HintType type)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (!current.Stackable && current.Type == type)
+			if (!hint.Stackable && hint.Type == type)
 			{
-				this.m_hintList.Remove(current);
+				this.m_hintList.Remove(hint);
 				break;
 			}
 		}
@@ -221,25 +216,25 @@ public class GameHintManager
 	{
 		// Matches are collected first and removed afterwards, because removing inside the foreach
 		// would throw.
-		List<GameHint> list = new List<GameHint>();
-		foreach (GameHint current in this.m_hintList)
+		List<GameHint> matchingHints = new List<GameHint>();
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanEquipHint || current is CanStarUp || current is CanGradeUp)
+			if (hint is CanEquipHint || hint is CanStarUp || hint is CanGradeUp)
 			{
-				list.Add(current);
+				matchingHints.Add(hint);
 			}
 		}
-		foreach (GameHint current2 in list)
+		foreach (GameHint hint in matchingHints)
 		{
-			this.m_hintList.Remove(current2);
+			this.m_hintList.Remove(hint);
 		}
 	}
 
 	public bool ContainsThisTypeHint(HintType type)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current.Type == type)
+			if (hint.Type == type)
 			{
 				return true;
 			}
@@ -249,11 +244,11 @@ public class GameHintManager
 
 	public bool ContainsCanEquipHint(int heroID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanEquipHint)
+			if (hint is CanEquipHint)
 			{
-				CanEquipHint canEquipHint = current as CanEquipHint;
+				CanEquipHint canEquipHint = hint as CanEquipHint;
 				if (canEquipHint.HeroID == heroID)
 				{
 					return true;
@@ -265,11 +260,11 @@ public class GameHintManager
 
 	public bool ContainsCanGradeUpHint(int heroID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanGradeUp)
+			if (hint is CanGradeUp)
 			{
-				CanGradeUp canGradeUp = current as CanGradeUp;
+				CanGradeUp canGradeUp = hint as CanGradeUp;
 				if (canGradeUp.HeroID == heroID)
 				{
 					return true;
@@ -281,11 +276,11 @@ public class GameHintManager
 
 	public bool ContainsCanStarUpHint(int heroID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanStarUp)
+			if (hint is CanStarUp)
 			{
-				CanStarUp canStarUp = current as CanStarUp;
+				CanStarUp canStarUp = hint as CanStarUp;
 				if (canStarUp.HeroID == heroID)
 				{
 					return true;
@@ -297,11 +292,11 @@ public class GameHintManager
 
 	public bool ContainsFinishTaskHint(int taskID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is MissionFinishHint)
+			if (hint is MissionFinishHint)
 			{
-				MissionFinishHint missionFinishHint = current as MissionFinishHint;
+				MissionFinishHint missionFinishHint = hint as MissionFinishHint;
 				if (missionFinishHint.TaskID == taskID)
 				{
 					return true;
@@ -313,11 +308,11 @@ public class GameHintManager
 
 	public bool ContainsFinishActivityHint(int taskID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is ActivityFinishHint)
+			if (hint is ActivityFinishHint)
 			{
-				ActivityFinishHint activityFinishHint = current as ActivityFinishHint;
+				ActivityFinishHint activityFinishHint = hint as ActivityFinishHint;
 				if (activityFinishHint.TaskID == taskID)
 				{
 					return true;
@@ -329,15 +324,15 @@ public class GameHintManager
 
 	public List<CanEquipHint> GetCanEquipHintList()
 	{
-		List<CanEquipHint> list = new List<CanEquipHint>();
-		foreach (GameHint current in this.m_hintList)
+		List<CanEquipHint> canEquipHints = new List<CanEquipHint>();
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanEquipHint)
+			if (hint is CanEquipHint)
 			{
-				list.Add(current as CanEquipHint);
+				canEquipHints.Add(hint as CanEquipHint);
 			}
 		}
-		return list;
+		return canEquipHints;
 	}
 
 	/// <summary>
@@ -346,11 +341,11 @@ public class GameHintManager
 	/// </summary>
 	public void RemoveFinishTaskHint(int taskID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is MissionFinishHint && (current as MissionFinishHint).TaskID == taskID)
+			if (hint is MissionFinishHint && (hint as MissionFinishHint).TaskID == taskID)
 			{
-				this.m_hintList.Remove(current);
+				this.m_hintList.Remove(hint);
 				break;
 			}
 		}
@@ -358,11 +353,11 @@ public class GameHintManager
 
 	public void RemoveFinishActivityHint(int taskID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is ActivityFinishHint && (current as ActivityFinishHint).TaskID == taskID)
+			if (hint is ActivityFinishHint && (hint as ActivityFinishHint).TaskID == taskID)
 			{
-				this.m_hintList.Remove(current);
+				this.m_hintList.Remove(hint);
 				break;
 			}
 		}
@@ -370,11 +365,11 @@ public class GameHintManager
 
 	public void RemoveCanGradeUpHint(int heroID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanGradeUp && (current as CanGradeUp).HeroID == heroID)
+			if (hint is CanGradeUp && (hint as CanGradeUp).HeroID == heroID)
 			{
-				this.m_hintList.Remove(current);
+				this.m_hintList.Remove(hint);
 				break;
 			}
 		}
@@ -382,11 +377,11 @@ public class GameHintManager
 
 	public void RemoveCanStarUpHint(int heroID)
 	{
-		foreach (GameHint current in this.m_hintList)
+		foreach (GameHint hint in this.m_hintList)
 		{
-			if (current is CanStarUp && (current as CanStarUp).HeroID == heroID)
+			if (hint is CanStarUp && (hint as CanStarUp).HeroID == heroID)
 			{
-				this.m_hintList.Remove(current);
+				this.m_hintList.Remove(hint);
 				break;
 			}
 		}

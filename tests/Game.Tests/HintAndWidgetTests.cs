@@ -10,13 +10,13 @@ public class HintAndWidgetTests
         hints.Init();
         int heard = 0;
         OnReceiveHint listener = delegate(GameHint hint) { heard++; };
-        hints.AddHintLintener(HintType.CanStarUp, listener);
-        hints.AddHintLintener(HintType.CanStarUp, listener);
+        hints.AddHintListener(HintType.CanStarUp, listener);
+        hints.AddHintListener(HintType.CanStarUp, listener);
         hints.Notificate(new CanStarUp(1));
         hints.Notificate(new CanStarUp(1));
         Assert.Equal(4, heard);
-        hints.RemoveHintLintener(HintType.CanStarUp, listener);
-        hints.RemoveHintLintener(HintType.CanStarUp, listener);
+        hints.RemoveHintListener(HintType.CanStarUp, listener);
+        hints.RemoveHintListener(HintType.CanStarUp, listener);
         hints.Notificate(new CanStarUp(2));
         Assert.Equal(4, heard);
         // Stackable hints are kept each time and removed one at a time; a plain one is kept once.
