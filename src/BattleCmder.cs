@@ -12,9 +12,9 @@ class BattleCmder
         Logger.LogMsg("battle start, pveID=" + pveID + "heroCount=" + heros.Length);
 
         // An unknown pveID is logged and aborts before the battle is entered.
-        PVEConfig pc = PVEConfig.dic.ContainsKey(pveID) ? PVEConfig.dic[pveID] : null;
+        PVEConfig pveConfig = PVEConfig.dic.ContainsKey(pveID) ? PVEConfig.dic[pveID] : null;
 
-        if (pc == null)
+        if (pveConfig == null)
         {
             Logger.LogError("invalid pveID on battle start, pveID=" + pveID);
             return;
@@ -26,17 +26,17 @@ class BattleCmder
 
             for (int i = 0; i < heros.Length; ++i)
             {
-                HeroProp hp = new HeroProp();
-                hp.ParseWrap(heros[i]);
+                HeroProp hero = new HeroProp();
+                hero.ParseWrap(heros[i]);
                 // Heroes start the battle at full HP.
-                hp.CurHP = hp.GetProp(UnitProp.PropDef.HP_MAX);
+                hero.CurHP = hero.GetProp(UnitProp.PropDef.HP_MAX);
 
-                HeroProp playerHero = App.Prop.GetHeroByID(hp.ID);
+                HeroProp playerHero = App.Prop.GetHeroByID(hero.ID);
                 // A player hero with this ID must be stored, since its skin index is read without
                 // a null check.
-                hp.SkinIdx = playerHero.SkinIdx;
+                hero.SkinIdx = playerHero.SkinIdx;
 
-                props.Add(hp);
+                props.Add(hero);
             }
 
             BattleState battleState = App.State.SetActive(StateID.BATTLE_STATE) as BattleState;

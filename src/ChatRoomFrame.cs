@@ -23,7 +23,7 @@ internal class ChatRoomFrame : BaseFrame
             closePos = Script.Tween.from;
             openPos = Script.Tween.to;
 
-            float tempdelta = 0;
+            float lastDragDelta = 0;
             // Dragging moves the panel by the horizontal delta only, clamped between closePos and
             // openPos; the last delta is kept so release can decide the direction.
             Script.BtnTalkListener.onDrag = (go, delta) =>
@@ -38,7 +38,7 @@ internal class ChatRoomFrame : BaseFrame
                     Script.OffsetObj.transform.localPosition = openPos;
                 }
 
-                tempdelta = delta.x;
+                lastDragDelta = delta.x;
             };
 
             Script.BtnTalkListener.onPress = (go, state) =>
@@ -47,16 +47,16 @@ internal class ChatRoomFrame : BaseFrame
                 {
                     // Zero delta means a tap with no drag, so it toggles; otherwise the last drag
                     // direction decides, positive opening and negative closing.
-                    if (tempdelta == 0)
+                    if (lastDragDelta == 0)
                     {
                         Open(!opened);
                     }
                     else
                     {
-                        Open(tempdelta > 0);
+                        Open(lastDragDelta > 0);
                     }
                     // Reset so the next press starts as a tap unless a drag follows.
-                    tempdelta = 0;
+                    lastDragDelta = 0;
                 }
             };
 
@@ -91,12 +91,12 @@ internal class ChatRoomFrame : BaseFrame
                 UICheckbox tab = Script.RowTabCheckbox[i];
                 // Copy of the loop index so each tab's closure keeps its own channel instead of
                 // the final value of i.
-                int j = i;
+                int channel = i;
                 tab.onStateChange = (state) =>
                 {
                     if (state)
                     {
-                        channelId = j;
+                        channelId = channel;
                         ChangeChannel();
                         AudioMgr.PlaySE("common_change_filter");
                     }
@@ -153,15 +153,15 @@ internal class ChatRoomFrame : BaseFrame
 
         // A new TweenPosition is added per call and destroys itself when finished, so several can
         // exist if Open is called quickly.
-        TweenPosition OpenTempTween = Script.OffsetObj.AddComponent<TweenPosition>();
-        OpenTempTween.animationCurve = Script.Tween.animationCurve;
-        OpenTempTween.duration = 0.1f;
+        TweenPosition tween = Script.OffsetObj.AddComponent<TweenPosition>();
+        tween.animationCurve = Script.Tween.animationCurve;
+        tween.duration = 0.1f;
 
-        OpenTempTween.from = Script.OffsetObj.transform.localPosition;
-        OpenTempTween.to = open ? openPos : closePos;
-        OpenTempTween.onFinished = tweenpos =>
+        tween.from = Script.OffsetObj.transform.localPosition;
+        tween.to = open ? openPos : closePos;
+        tween.onFinished = finishedTween =>
         {
-            Object.Destroy(tweenpos);
+            Object.Destroy(finishedTween);
         };
         opened = open;
 
@@ -229,19 +229,19 @@ internal class ChatRoomFrame : BaseFrame
 
         // Children are first copied to a list because detaching them while iterating the transform
         // would change the collection being enumerated.
-        var list = new System.Collections.Generic.List<GameObject>();
+        var children = new System.Collections.Generic.List<GameObject>();
         foreach (Transform child in Script.GridGrid.transform)
         {
-            list.Add(child.gameObject);
+            children.Add(child.gameObject);
         }
-        foreach (GameObject temp in list)
+        foreach (GameObject childObject in children)
         {
             // Detached before Destroy, because Destroy is deferred to the end of the frame and the
             // grid would otherwise still count and lay out the old rows.
-            temp.transform.parent = null;
-            Object.Destroy(temp);
+            childObject.transform.parent = null;
+            Object.Destroy(childObject);
         }
-        list.Clear();
+        children.Clear();
 
 
         if (!App.Prop.MsgWraps.ContainsKey(channelId))
@@ -309,12 +309,12 @@ internal class ChatRoomFrame : BaseFrame
             item.LvLabel.text = wrap.lv.ToString();
             item.NameLabel.text = wrap.name;
 
-            string iconpath = ResPathManager.GetResPath(ResPathManager.TexturePath, wrap.icon + ".bundle");
-            UnityFramework.Resource.UFResource.ReqTexture(iconpath, (tex) =>
+            string iconPath = ResPathManager.GetResPath(ResPathManager.TexturePath, wrap.icon + ".bundle");
+            UnityFramework.Resource.UFResource.ReqTexture(iconPath, (texture) =>
             {
-                Material temp = UnityFramework.Runtime.UFRuntime.GetMaterial(tex, Shader.Find("Custom/ColoredMask"), " iconMask");
-                temp.SetTexture("_MaskTex", App.UI.Root.HeroIconTmp.BGEx.material.GetTexture("_MaskTex"));
-                item.PlayIconTexture.material = temp;
+                Material iconMaterial = UnityFramework.Runtime.UFRuntime.GetMaterial(texture, Shader.Find("Custom/ColoredMask"), " iconMask");
+                iconMaterial.SetTexture("_MaskTex", App.UI.Root.HeroIconTmp.BGEx.material.GetTexture("_MaskTex"));
+                item.PlayIconTexture.material = iconMaterial;
             });
         }
         else
@@ -332,18 +332,18 @@ internal class ChatRoomFrame : BaseFrame
 
 
 
-    private void SendMessage(int channelId, string str)
+    private void SendMessage(int channelId, string message)
     {
         // Messages over 40 characters are rejected before filtering or sending.
-        if (str.Length > 40)
+        if (message.Length > 40)
         {
             MsgFrame.ActiveOK(TextConfig.dic[8132].value);
             return;
         }
 
         bool hasSensitiveWords = false;
-        // Only the flag is used; the original text, not the filtered str2, is what gets sent.
-        string str2 = DFA.FilterWords(str, out hasSensitiveWords);
+        // Only the flag is used; the original text, not the filtered text, is what gets sent.
+        string filteredText = DFA.FilterWords(message, out hasSensitiveWords);
         if (hasSensitiveWords)
         {
             MsgFrame.ActiveOK(TextConfig.dic[8133].value);
@@ -351,7 +351,7 @@ internal class ChatRoomFrame : BaseFrame
         }
         else
         {
-            App.RPC.Remote.SendChatMessage(channelId, str);
+            App.RPC.Remote.SendChatMessage(channelId, message);
             // Input is cleared only after a successful send, so rejected text stays for editing.
             Script.Input.text = string.Empty;
         }

@@ -115,8 +115,7 @@ class EquipToolTipNGUI : MonoBehaviour
 			// The previous hero-row state is kept so the 130-unit adjustment is applied only when
 			// that state changes.
 			bool showHeroActive = Heros.activeSelf;
-			bool showHeroTarget = showHero;
-			Heros.SetActive(showHeroTarget);
+			Heros.SetActive(showHero);
 			
 			float lastBottom = 0;
 			float currentBottom = 0;
@@ -145,18 +144,18 @@ class EquipToolTipNGUI : MonoBehaviour
 				backgroundScale.y *= (1+ dif* textTransform.localScale.y/backgroundTransform.localScale.y);
 				backgroundTransform.localScale = backgroundScale;//改变背景的y轴相对尺寸
 				
-				Vector3 posEquip = GridGrid.gameObject.transform.parent.transform.localPosition;
-				Vector3 pos1Equip = GridGrid.gameObject.transform.parent.transform.localScale;
+				Vector3 gridParentPosition = GridGrid.gameObject.transform.parent.transform.localPosition;
+				Vector3 gridParentScale = GridGrid.gameObject.transform.parent.transform.localScale;
 			    // The equipment grid moves down by the same amount so it stays below the text.
-			    posEquip.y -= dif * textTransform.localScale.y/pos1Equip.y;
-				GridGrid.gameObject.transform.parent.transform.localPosition = posEquip;
+			    gridParentPosition.y -= dif * textTransform.localScale.y/gridParentScale.y;
+				GridGrid.gameObject.transform.parent.transform.localPosition = gridParentPosition;
 				
 				Vector3 scale = ToolTipBgSprite.transform.localScale;
 				scale.y *= (1+ dif* textTransform.localScale.y/scale.y);
 
 				// The hero row adds or removes 130 units of background height only on a state
 				// change, so repeat calls do not stack.
-				if (showHeroActive != showHeroTarget) scale.y += showHeroTarget ? 130 : -130;
+				if (showHeroActive != showHero) scale.y += showHero ? 130 : -130;
 				ToolTipBgSprite.transform.localScale = scale;
 			}
 			
@@ -185,7 +184,7 @@ class EquipToolTipNGUI : MonoBehaviour
 
 				// The hero row raises the tooltip by the same 130 units that were added to the
 				// background.
-				mPos.y += showHeroTarget ? 130 : 0;
+				mPos.y += showHero ? 130 : 0;
 
 				mTrans.localPosition = mPos;
 			}

@@ -44,9 +44,9 @@ class GuildCmder
     /// <summary>
     /// 更新工会成员列表
     /// </summary>
-    internal void updateGuildMember(GuildMemberWrap[] gmws)
+    internal void updateGuildMember(GuildMemberWrap[] memberWraps)
     {
-        App.Prop.Guild.MyGuild.guildMemberWraps = gmws;
+        App.Prop.Guild.MyGuild.guildMemberWraps = memberWraps;
         GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
         if (frame != null)
         {
@@ -54,33 +54,33 @@ class GuildCmder
         }
     }
 
-    internal void updateGuild(GuildWrap[] warps)
+    internal void updateGuild(GuildWrap[] wraps)
     {
         // Only the first wrap is used. An empty array throws.
-        App.Prop.Guild.SetMyGuild(warps[0]);
+        App.Prop.Guild.SetMyGuild(wraps[0]);
         GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
         if (frame != null && frame.Actived)
         {
             frame.Refresh();
         }
 
-        GuildApplyFrame frame1 = App.UI.GetActivedFrame(FrameID.GUILD_APPLY_FRAME) as GuildApplyFrame;
-        if (frame1 != null && frame1.Actived)
+        GuildApplyFrame applyFrame = App.UI.GetActivedFrame(FrameID.GUILD_APPLY_FRAME) as GuildApplyFrame;
+        if (applyFrame != null && applyFrame.Actived)
         {
-            frame1.Refresh();
+            applyFrame.Refresh();
         }
 
 
-        GuildMemberManageFrame frame2 = App.UI.GetActivedFrame(FrameID.GUILD_MEMBER_MANAGE_FRAME) as GuildMemberManageFrame;
-        if (frame2 != null && frame2.Actived)
+        GuildMemberManageFrame memberManageFrame = App.UI.GetActivedFrame(FrameID.GUILD_MEMBER_MANAGE_FRAME) as GuildMemberManageFrame;
+        if (memberManageFrame != null && memberManageFrame.Actived)
         {
-            frame2.Refresh();
+            memberManageFrame.Refresh();
         }
 
 
     }
     //keywords查找工会
-    internal void findGuild(GuildWrap[] warps)
+    internal void findGuild(GuildWrap[] wraps)
     {
        
         GuildFrame frame = App.UI.GetActivedFrame(FrameID.GUILD_FRAME) as GuildFrame;
@@ -88,8 +88,8 @@ class GuildCmder
         {
             frame.SetPage(GuildFrame.EGuildPages.eFindGuild);
             // An empty answer or a null first entry clears the search result.
-            if (warps.Length > 0 && warps[0] != null) {
-                frame.SetFindGuild(warps[0]);
+            if (wraps.Length > 0 && wraps[0] != null) {
+                frame.SetFindGuild(wraps[0]);
             }
             else
             {

@@ -140,23 +140,23 @@ class GuildFrame : BaseFrame
 			{
 				// Grid items are made to match the guild count so each guild gets the child at the
 				// same index.
-				List<GameObject> childs = UITools.AddGridItem(Script.gridGuildListGrids, Script.itemGuildListItem, App.Prop.Guild.Guilds.Count);
+				List<GameObject> children = UITools.AddGridItem(Script.gridGuildListGrids, Script.itemGuildListItem, App.Prop.Guild.Guilds.Count);
 				int index = 0;
 				foreach (var item in App.Prop.Guild.Guilds) {
-					GuildListItemNGUI script = childs[index].GetComponent<GuildListItemNGUI>();
+					GuildListItemNGUI script = children[index].GetComponent<GuildListItemNGUI>();
 					// Copied to a local so each join button's closure keeps its own guild UID.
-					long theUID = item.uid;
-					Debug.Log("公会列表UID=" + theUID);
+					long guildUID = item.uid;
+					Debug.Log("公会列表UID=" + guildUID);
 					script.btnJoin.onClick = (go) => {
-						OnClickJoinGuild(theUID);
+						OnClickJoinGuild(guildUID);
 					};
-					if (App.Prop.Guild.IsGuildApply(theUID)) {
+					if (App.Prop.Guild.IsGuildApply(guildUID)) {
 						// The object name sets the sort order of the grid, putting guilds already
 						// applied to ahead of the others.
-						script.gameObject.name = "0_" + theUID;
+						script.gameObject.name = "0_" + guildUID;
 					}
 					else {
-						script.gameObject.name = "UID" + theUID;
+						script.gameObject.name = "UID" + guildUID;
 					}
 					
 					UpdateGuildListItem(script, item);
@@ -331,15 +331,15 @@ class GuildFrame : BaseFrame
 		
 		// One grid item per member including applicants; rows for non-members are hidden below,
 		// keeping indices aligned.
-		List<GameObject> childs = UITools.AddGridItem(
+		List<GameObject> children = UITools.AddGridItem(
 			Script.gridGuildInfoMember,
 			Script.itemGuildInfoMemberItem,
 			App.Prop.Guild.MyGuild.guildMemberWraps.Length);
 		
 		int index = 0;
 		foreach (var item in App.Prop.Guild.MyGuild.guildMemberWraps) {
-			if(item.status == 1){
-				GuildMemberListItemNGUI script = childs[index].GetComponent<GuildMemberListItemNGUI>();
+			if(item.status == (int)GuildProp.EMemberStatus.eApproved){
+				GuildMemberListItemNGUI script = children[index].GetComponent<GuildMemberListItemNGUI>();
 				// Copied to a local so each pray button's closure keeps its own member.
 				GuildMemberWrap tempMember = item;
 				script.btnPrey.onClick = (go) => {
@@ -350,7 +350,7 @@ class GuildFrame : BaseFrame
 				GuildProp.UpdateMemberItem(script, item);
 			}
 			else{
-				childs[index].SetActive(false);
+				children[index].SetActive(false);
 			}
 			index++;
 		}
@@ -372,8 +372,8 @@ class GuildFrame : BaseFrame
 			return;
 		}
 
-		string Content = TextConfig.dic[9300].value.Replace("\\n", "\n");
-		MsgFrame.ActiveYesNo(Content, () => {
+		string content = TextConfig.dic[9300].value.Replace("\\n", "\n");
+		MsgFrame.ActiveYesNo(content, () => {
 			// The name is read when the player confirms, from the field saved before the dialog
 			// opened.
 			App.RPC.Remote.createGuild(_createGuildName, _createGuildIcon);
@@ -395,20 +395,20 @@ class GuildFrame : BaseFrame
 
 	private void OnClickFindGuild(GameObject go)
 	{
-		string uid = Script.inputFindGuildName.text;
-		if (string.IsNullOrEmpty(uid)) {
+		string guildID = Script.inputFindGuildName.text;
+		if (string.IsNullOrEmpty(guildID)) {
 			MsgFrame.ActiveOK("请输入公会ID", null);
 			return;
 		}
 		
-		App.RPC.Remote.findGuild(uid);
+		App.RPC.Remote.findGuild(guildID);
 	}
 	
 	/// <summary>
 	/// Only stores the search result; the find page shows it on the next Refresh.
 	/// </summary>
-	public void SetFindGuild(GuildWrap warp)
+	public void SetFindGuild(GuildWrap wrap)
 	{
-		_findGuild = warp;
+		_findGuild = wrap;
 	}
 };

@@ -11,7 +11,7 @@ internal class GuildPrayFrame : BaseFrame
     /// dialog appears at most once per request.
     /// </summary>
     private bool _callWorship;
-    private int _wroshipType;
+    private int _worshipType;
 
     public GuildPrayFrame() : base(FrameID.GUILD_PRAY_FRAME, "GuildPrayFrame")
     {
@@ -47,14 +47,14 @@ internal class GuildPrayFrame : BaseFrame
                 //领取精力
                 App.RPC.Remote.worship(1, Member.playerUID);
                 _callWorship = true;
-                _wroshipType = 1;
+                _worshipType = 1;
             };
             Script.SpriteBGListener[1].onClick = delegate
             {
                 //领取金币
                 App.RPC.Remote.worship(2, Member.playerUID);
                 _callWorship = true;
-                _wroshipType = 2;
+                _worshipType = 2;
             };
             Script.SpriteBGListener[2].onClick = delegate
             {
@@ -63,7 +63,7 @@ internal class GuildPrayFrame : BaseFrame
                 {
                     App.RPC.Remote.worship(3, Member.playerUID);
                     _callWorship = true;
-                    _wroshipType = 3;
+                    _worshipType = 3;
                 }
             };
 
@@ -136,7 +136,7 @@ internal class GuildPrayFrame : BaseFrame
         if (_callWorship)
         {
             Script.dlgGetStamina.SetActive(true);
-            Script.labDlgGetSta.text = "X"+WorshipConfig.dic[_wroshipType].WorRewardsCount[0];
+            Script.labDlgGetSta.text = "X"+WorshipConfig.dic[_worshipType].WorRewardsCount[0];
             _callWorship = false;
         }
 
